@@ -1,0 +1,9 @@
+namespace SeltaVex
+{
+    public enum EventType
+    {
+        RelayRace,
+        Tournament,
+        Unknown
+    }
+}

@@ -1,0 +1,7 @@
+namespace SeltaVex
+{
+    public enum ExternalAppType
+    {
+        Facebook, Instagram
+    }
+}

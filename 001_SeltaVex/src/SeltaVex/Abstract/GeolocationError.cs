@@ -1,0 +1,8 @@
+namespace SeltaVex
+{
+    public enum GeolocationError
+    {
+        PositionUnavailable,
+        Unauthorized
+    }
+}

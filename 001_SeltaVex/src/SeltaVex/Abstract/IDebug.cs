@@ -1,0 +1,7 @@
+namespace SeltaVex
+{
+    public interface IDebug
+    {
+        void Log(string message);
+    }
+}

@@ -1,0 +1,7 @@
+namespace SeltaVex
+{
+    public interface IKeyboardHelper
+    {
+        void HideKeyboard();
+    }
+}

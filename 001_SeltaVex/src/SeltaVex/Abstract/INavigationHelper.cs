@@ -1,0 +1,7 @@
+namespace SeltaVex
+{
+    public interface INavigationHelper
+    {
+        void Navigate(double lat, double lon);
+    }
+}

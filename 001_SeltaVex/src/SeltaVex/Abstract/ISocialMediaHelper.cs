@@ -1,0 +1,7 @@
+namespace SeltaVex
+{
+    public interface ISocialMediaHelper
+    {
+        void OpenExternalApp(ExternalAppType type);
+    }
+}

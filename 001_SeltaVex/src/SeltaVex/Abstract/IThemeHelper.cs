@@ -1,0 +1,7 @@
+namespace SeltaVex
+{
+    public interface IThemeHelper
+    {
+        void SwitchTo(MarathonType type);
+    }
+}

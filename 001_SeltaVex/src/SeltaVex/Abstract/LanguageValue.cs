@@ -1,0 +1,8 @@
+namespace SeltaVex
+{
+    public enum LanguageValue
+    {
+        Est,
+        Eng
+    }
+}

@@ -1,0 +1,9 @@
+namespace SeltaVex
+{
+    public enum RightIconType
+    {
+        Close,
+        TrackParticipants,
+        Check
+    }
+}

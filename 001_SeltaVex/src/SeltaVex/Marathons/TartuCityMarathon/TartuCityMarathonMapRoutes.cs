@@ -1,0 +1,6 @@
+namespace SeltaVex
+{
+	public partial class TartuCityMarathonMapRoutes : IMapRoutes
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace SeltaVex
+{
+	public class ReadonlyEditor : Editor
+	{
+		public ReadonlyEditor ()
+		{
+		}
+	}
+}

@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace SeltaVex
+{
+    public class FitContentLabel : Label
+    {
+    }
+}
