@@ -294,7 +294,7 @@ namespace SeltaVex
 			if (contentView.Map.VisibleRegion == null)
 			{
 				// This probably means the user tapped on the map, simply save the center's location without a radius
-				SettingsManager.MapSpan = MapSpan.FromCenterAndRadius(contentView.Map.MapPosition, new Distance (1000));
+				SettingsManager.MapSpan = MapSpan.FromCenterAndRadius(contentView.Map.MapPosition, new Xamarin.Forms.Maps.Distance (1000));
 			}
 			else
 			{
@@ -334,7 +334,7 @@ namespace SeltaVex
 					{
 						// Both coordinates are valid
 						var position = new Position (contentView.Map.UserPosition.Latitude, contentView.Map.UserPosition.Longitude);
-						var radius = contentView.Map.VisibleRegion?.Radius ?? Distance.FromKilometers (1);
+						var radius = contentView.Map.VisibleRegion?.Radius ?? Xamarin.Forms.Maps.Distance.FromKilometers (1);
 						contentView.Map.MoveToRegion (MapSpan.FromCenterAndRadius (position, radius));
 						contentView.OpenButton.InvokeTouchUpInside ();
 					}
@@ -364,7 +364,7 @@ namespace SeltaVex
 			if (!LocationUtils.InvalidLatitudes.Contains (e.Participant.Latitude) && !LocationUtils.InvalidLongitudes.Contains (e.Participant.Longitude))
 			{
 				var position = new Position (e.Participant.Latitude, e.Participant.Longitude);
-				var radius = contentView.Map.VisibleRegion?.Radius ?? Distance.FromKilometers (1);
+				var radius = contentView.Map.VisibleRegion?.Radius ?? Xamarin.Forms.Maps.Distance.FromKilometers (1);
 				contentView.Map.MoveToRegion (MapSpan.FromCenterAndRadius (position, radius));
 			}
 			else

@@ -43,7 +43,7 @@ namespace SeltaVex
 			foreach (var e in events) {
 				var distancesResponse = await DoDistancesRequest (page, e);
 
-				if (e.Type == EventType.Relay) {
+				if (e.Type == EventType.RelayRace) {
 					foreach (var distance in distancesResponse.Distances) {
 						distance.Name = "Rel";
 					}

@@ -42,6 +42,11 @@ namespace SeltaVex
         TrashEnd,
         SpectatingArea,
         BikeStorage,
-        Subaru
+        Subaru,
+        ParkinglotVip,
+        ParkinglotDisabled,
+        ParkinglotTeam,
+        ParkinglotSponsor,
+        ParkinglotOrganizers
     }
 }

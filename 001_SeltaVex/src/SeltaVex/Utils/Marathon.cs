@@ -2,13 +2,6 @@ using System;
 
 namespace SeltaVex
 {
-	public enum MarathonType
-	{
-		CalreLin,
-		LannoBex,
-		SeltaVex
-	}
-
 	public static class Marathon
 	{
 		public static MarathonType Current { get; private set; }

@@ -1,0 +1,132 @@
+// The phone: starts the app as its platform does, shows the screen and carries out the user's commands.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using Xamarin.Forms;
+
+namespace Phone
+{
+	public class Phone
+	{
+		public readonly MainLoop Loop = new MainLoop ();
+		public Screen Screen { get; private set; }
+		public bool Closed { get; protected set; }
+
+		public static Phone Start (string platform)
+		{
+			Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+			Device.RuntimePlatform = platform;
+			var phone = new Phone ();
+			Device.PlatformServices = phone.Loop;
+			phone.Loop.UriOpened += uri => Notices.Add ("opened link " + uri);
+			SynchronizationContext.SetSynchronizationContext (phone.Loop);
+			phone.StartIos ();
+			phone.Settle ();
+			return phone;
+		}
+
+		// The non-Android head: Forms initialised, its services registered, the app given the device's geolocator.
+		void StartIos ()
+		{
+			Forms.Init ();
+			DependencyService.Register<IosKeyboardHelper> ();
+			DependencyService.Register<IosSocialMediaHelper> ();
+			DependencyService.Register<IosNavigationHelper> ();
+			DependencyService.Register<IosThemeHelper> ();
+			SeltaVex.Sizes.CalculatedRaw.ScreenWidth = Screen.Width;
+			SeltaVex.Sizes.CalculatedRaw.StatusBarHeight = 20;
+			SeltaVex.Sizes.CalculatedRaw.ActionBarHeight = 44;
+			var app = new SeltaVex.App (new Geolocator ());
+			app.SendStart ();
+		}
+
+		void Settle ()
+		{
+			Loop.Settle (() => Alert.Open.Count > 0, TimeSpan.FromSeconds (30));
+		}
+
+		public virtual void Back ()
+		{
+			Application.Current.MainPage?.SendBackButtonPressed ();
+		}
+
+		public virtual void Menu ()
+		{
+			if (Application.Current.MainPage is MasterDetailPage page)
+				page.IsPresented = !page.IsPresented;
+		}
+
+		protected virtual void Draw (Screen screen)
+		{
+			var page = Application.Current?.MainPage;
+			if (page != null)
+				screen.AddPage (page);
+		}
+
+		public string Render ()
+		{
+			var screen = new Screen ();
+			Draw (screen);
+			foreach (var alert in Alert.Open.ToList ())
+			{
+				screen.Add ($"alert: {alert.Title} / {alert.Message}");
+				if (alert.Accept != null)
+					screen.Add ("alert button " + alert.Accept, new Target { Tap = () => alert.Close (true) });
+				screen.Add ("alert button " + alert.Cancel, new Target { Tap = () => alert.Close (false) });
+			}
+			foreach (var notice in Notices.List)
+				screen.Add ("notice: " + notice);
+			Notices.List.Clear ();
+			Screen = screen;
+			return screen.ToString ();
+		}
+
+		Target TargetAt (string number)
+		{
+			if (Screen == null || !int.TryParse (number, out var index) || index < 1 || index > Screen.Targets.Count || Screen.Targets [index - 1] == null)
+				throw new ArgumentException ("nothing to act on at line " + number);
+			return Screen.Targets [index - 1];
+		}
+
+		// Carries out one command of the user's and lets the app finish what it does in answer.
+		public void Do (string command)
+		{
+			var words = command.Trim ().Split (new [] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0)
+				return;
+			switch (words [0])
+			{
+			case "tap":
+				(TargetAt (words [1]).Tap ?? throw new ArgumentException ("line " + words [1] + " can't be tapped")) ();
+				break;
+			case "type":
+				(TargetAt (words [1]).Type ?? throw new ArgumentException ("line " + words [1] + " takes no text")) (words.Length > 2 ? words [2] : string.Empty);
+				break;
+			case "done":
+				(TargetAt (words [1]).Done ?? throw new ArgumentException ("line " + words [1] + " is not an entry")) ();
+				break;
+			case "menu":
+				Menu ();
+				break;
+			case "back":
+				Back ();
+				break;
+			case "gps":
+				var parts = command.Split (' ', StringSplitOptions.RemoveEmptyEntries);
+				Geolocator.MoveTo (double.Parse (parts [1], CultureInfo.InvariantCulture), double.Parse (parts [2], CultureInfo.InvariantCulture));
+				break;
+			case "wait":
+				Loop.Run (TimeSpan.FromSeconds (double.Parse (words [1], CultureInfo.InvariantCulture)));
+				break;
+			case "quit":
+				Closed = true;
+				return;
+			default:
+				throw new ArgumentException ("unknown command " + words [0] + " (tap N, type N text, done N, menu, back, gps LAT LON, wait S, quit)");
+			}
+			Settle ();
+		}
+	}
+}
