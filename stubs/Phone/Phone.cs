@@ -22,13 +22,13 @@ namespace Phone
 			Device.PlatformServices = phone.Loop;
 			phone.Loop.UriOpened += uri => Notices.Add ("opened link " + uri);
 			SynchronizationContext.SetSynchronizationContext (phone.Loop);
-			phone.StartIos ();
+			phone.Launch ();
 			phone.Settle ();
 			return phone;
 		}
 
 		// The non-Android head: Forms initialised, its services registered, the app given the device's geolocator.
-		void StartIos ()
+		protected virtual void Launch ()
 		{
 			Forms.Init ();
 			DependencyService.Register<IosKeyboardHelper> ();
@@ -42,7 +42,7 @@ namespace Phone
 			app.SendStart ();
 		}
 
-		void Settle ()
+		protected void Settle ()
 		{
 			Loop.Settle (() => Alert.Open.Count > 0, TimeSpan.FromSeconds (30));
 		}

@@ -11,7 +11,7 @@ namespace SeltaVex
 {
 	public static class Networking
 	{
-		private const string TmBase = "https://www.race-events.example/api/";
+		private static readonly string TmBase = Environment.GetEnvironmentVariable("SELTAVEX_API_URL") ?? "https://www.race-events.example/api/";
 		private const string LoginEndpoint = "login";
 		private const string EventsEndpoint = "events";
 		private const string ParticipantsEndpoint = "participants";
@@ -19,7 +19,7 @@ namespace SeltaVex
 		private const string DistanceParameter = "?distanceId=";
 		private const string PersonParameter = "?personId=";
 
-		private const string Base = "https://tracking.example";
+		private static readonly string Base = Environment.GetEnvironmentVariable("SELTAVEX_TRACKING_URL") ?? "https://tracking.example";
 		private const string UsersDataEndpoint = "/GetUsersData";
 		private const string UpdateUserEndpoint = "/UpdateUser";
 		private const string UserPersistentDataEndpoint = "/GetUserPersistentData";
