@@ -55,6 +55,8 @@ namespace Phone
 
 		public void AddPage (Page page)
 		{
+			// Twice: a layout that reads its children's sizes sees them placed on the second pass, as after an invalidation.
+			page.Layout (new Rectangle (0, 0, Width, Height));
 			page.Layout (new Rectangle (0, 0, Width, Height));
 			AddPageContent (page, true);
 		}
@@ -146,12 +148,13 @@ namespace Phone
 					Collect (child, parts);
 		}
 
-		// A button without text is known by what is drawn with it: the first text, else the first image, beside it.
+		// A button without text is known by what is drawn with it: the first text, else the first image, at its height.
 		static string Beside (Button button)
 		{
 			if (!string.IsNullOrEmpty (button.Text) || !(button.Parent is Layout<View> parent))
 				return string.Empty;
-			var siblings = parent.Children.Where (v => v != button && v.IsVisible && v.Opacity > 0 && (v.Width != 0 && v.Height != 0)).ToList ();
+			var siblings = parent.Children.Where (v => v != button && v.IsVisible && v.Opacity > 0 && v.Width != 0 && v.Height != 0
+				&& (button.Height < 0 || Math.Min (v.Bounds.Bottom, button.Bounds.Bottom) > Math.Max (v.Y, button.Y))).ToList ();
 			var text = siblings.OfType<Label> ().Select (l => l.FormattedText?.ToString () ?? l.Text).FirstOrDefault (t => !string.IsNullOrEmpty (t));
 			var image = siblings.OfType<SeltaVex.SvgImage> ().Select (i => i.SvgSource).FirstOrDefault (t => !string.IsNullOrEmpty (t));
 			return text != null ? " (" + text + ")" : image != null ? " (" + image + ")" : string.Empty;

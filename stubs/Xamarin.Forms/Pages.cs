@@ -326,6 +326,11 @@ namespace Xamarin.Forms
 			}
 		}
 
+		protected override bool OnBackButtonPressed ()
+		{
+			return detail?.SendBackButtonPressed () ?? false;
+		}
+
 		public override void SendAppearing ()
 		{
 			base.SendAppearing ();
