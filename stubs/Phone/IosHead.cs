@@ -24,3 +24,20 @@ namespace Phone
 		public void SwitchTo (MarathonType type) => Notices.Add ("theme of " + type);
 	}
 }
+
+namespace Phone
+{
+	// The head's renderer of AccurateButton: a touch on it is a touch down, then a touch up inside.
+	public static class IosAccurateButtonRenderer
+	{
+		public static System.Action Tap (Xamarin.Forms.Button button)
+		{
+			if (button is AccurateButton accurate)
+				return () => {
+					accurate.InvokeTouchDown ();
+					accurate.InvokeTouchUpInside ();
+				};
+			return button.SendClicked;
+		}
+	}
+}

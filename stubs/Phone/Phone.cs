@@ -35,6 +35,7 @@ namespace Phone
 			DependencyService.Register<IosSocialMediaHelper> ();
 			DependencyService.Register<IosNavigationHelper> ();
 			DependencyService.Register<IosThemeHelper> ();
+			Screen.TapHandler = IosAccurateButtonRenderer.Tap;
 			SeltaVex.Sizes.CalculatedRaw.ScreenWidth = Screen.Width;
 			SeltaVex.Sizes.CalculatedRaw.StatusBarHeight = 20;
 			SeltaVex.Sizes.CalculatedRaw.ActionBarHeight = 44;
