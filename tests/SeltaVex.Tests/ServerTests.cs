@@ -145,6 +145,27 @@ namespace SeltaVex.Tests
 		}
 
 		[Fact]
+		public void TrackOrderTakesTheFirstFreeColourUpToFive ()
+		{
+			using (var phone = Start ())
+			{
+				phone.Tap ("\"ENG\"");
+				phone.Tap ("CONTINUE");
+				ToMap (phone);
+				foreach (var name in new [] { "LIGA OZOLA", "OLE HANSEN", "KATI METS" })
+					Track (phone, name);
+				phone.Tap ("button (ic_close_white)");
+				Track (phone, "ANNA VIRTANEN");
+				Assert.Matches ("image ic_location_one\n\\d+ label \"ANNA VIRTANEN\"", phone.Screen);
+				Track (phone, "TIINA KUUSK");
+				Assert.Matches ("image ic_location_four\n\\d+ label \"TIINA KUUSK\"", phone.Screen);
+				Assert.Contains ("button (Track Participant)", phone.Screen);
+				Track (phone, "PEETER SAAR");
+				Assert.DoesNotContain ("button (Track Participant)", phone.Screen);
+			}
+		}
+
+		[Fact]
 		public void SharingMyLocationUploadsEachPositionUntilStopped ()
 		{
 			using (var phone = Start ())
