@@ -129,9 +129,6 @@ namespace Phone
 			case ScrollView scroll when scroll.Content != null:
 				AddView (scroll.Content, top);
 				break;
-			case ContentView content when content.Content != null:
-				AddView (content.Content, top);
-				break;
 			}
 		}
 

@@ -187,24 +187,6 @@ namespace Xamarin.Forms
 		}
 	}
 
-	public class ContentView : Layout
-	{
-		View content;
-
-		public View Content
-		{
-			get { return content; }
-			set { content = value; if (value != null) value.Parent = this; }
-		}
-
-		public override IEnumerable<Element> LogicalChildren => content == null ? Enumerable.Empty<Element> () : new Element [] { content };
-
-		protected override void LayoutChildren (double x, double y, double width, double height)
-		{
-			content?.Layout (new Rectangle (x, y, width, height));
-		}
-	}
-
 	public class Span
 	{
 		public string Text { get; set; }
