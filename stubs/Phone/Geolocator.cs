@@ -10,7 +10,7 @@ namespace Phone
 	public class Geolocator : IGeolocator
 	{
 		public static GeoPosition Current { get; private set; }
-		static event Action<GeoPosition> Moved;
+		public static event Action<GeoPosition> Moved;
 
 		public static void MoveTo (double latitude, double longitude)
 		{

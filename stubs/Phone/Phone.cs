@@ -18,7 +18,7 @@ namespace Phone
 		{
 			Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 			Device.RuntimePlatform = platform;
-			var phone = new Phone ();
+			var phone = platform == "Android" ? new AndroidPhone () : new Phone ();
 			Device.PlatformServices = phone.Loop;
 			phone.Loop.UriOpened += uri => Notices.Add ("opened link " + uri);
 			SynchronizationContext.SetSynchronizationContext (phone.Loop);

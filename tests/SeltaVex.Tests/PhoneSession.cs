@@ -62,12 +62,16 @@ namespace SeltaVex.Tests
 
 		public void Dispose ()
 		{
-			if (!process.HasExited)
+			try
 			{
 				process.StandardInput.WriteLine ("quit");
-				if (!process.WaitForExit (10000))
-					process.Kill ();
 			}
+			catch (System.IO.IOException)
+			{
+				// The app has closed itself already.
+			}
+			if (!process.WaitForExit (10000))
+				process.Kill ();
 			process.Dispose ();
 		}
 	}

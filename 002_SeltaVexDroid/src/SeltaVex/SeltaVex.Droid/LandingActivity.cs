@@ -11,8 +11,6 @@ using Android.Util;
 using Android.Graphics.Drawables;
 using Android.Text;
 using Android.Text.Style;
-using Plugin.CurrentActivity;
-using SeltaVex.Services;
 
 namespace SeltaVex.Droid
 {
@@ -98,14 +96,14 @@ namespace SeltaVex.Droid
         {
             switch (type)
             {
-                case MarathonType.TartuLaevajooks:
-                    SetTheme(Resource.Style.LaevajooksApptheme);
+                case MarathonType.SeltaVex:
+                    SetTheme(Resource.Style.SeltaVexTheme);
                     break;
-                case MarathonType.Tarkade:
-                    SetTheme(Resource.Style.TarkadeApptheme);
+                case MarathonType.CalreLin:
+                    SetTheme(Resource.Style.CalreLinTheme);
                     break;
-                case MarathonType.Tartu:
-                    SetTheme(Resource.Style.MaratonApptheme);
+                case MarathonType.LannoBex:
+                    SetTheme(Resource.Style.LannoBexTheme);
                     break;
                 default:
                     throw new NotImplementedException("Missing theme for " + Marathon.Current);
@@ -204,12 +202,9 @@ namespace SeltaVex.Droid
         {
             switch (Marathon.Current)
             {
-                case MarathonType.Valgeratas: return Resource.Drawable.ValgeratasLogo;
-                case MarathonType.Tarkade: return Resource.Drawable.TarkadeLogo;
-                case MarathonType.Tartu: return Resource.Drawable.TartuLogo;
-                case MarathonType.TartuLaevajooks: return Resource.Drawable.LaevajooksLogo;
-                case MarathonType.Vaigurisoudja: return Resource.Drawable.VaigurisoudjaLogo;
-                case MarathonType.Suusatamine: return Resource.Drawable.SuusatamineLogo;
+                case MarathonType.SeltaVex: return Resource.Drawable.SeltaVexLogo;
+                case MarathonType.CalreLin: return Resource.Drawable.CalreLinLogo;
+                case MarathonType.LannoBex: return Resource.Drawable.LannoBexLogo;
                 default: return 0;
             }
         }

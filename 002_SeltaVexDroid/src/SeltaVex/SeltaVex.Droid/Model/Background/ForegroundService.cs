@@ -5,7 +5,6 @@ using Android.Graphics;
 using Android.OS;
 using Android.Runtime;
 using Android.Support.V4.App;
-using SeltaVex.Services;
 using Timer = System.Timers.Timer;
 
 namespace SeltaVex.Droid.Model.Background

@@ -1,0 +1,79 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.Content;
+using Android.Locations;
+
+namespace SeltaVex.Droid
+{
+    // The device's GPS for the shared code, over Android's LocationManager
+    public class Geolocator : Java.Lang.Object, IGeolocator, ILocationListener
+    {
+        readonly LocationManager manager;
+
+        public Geolocator(Context context)
+        {
+            manager = (LocationManager)context.GetSystemService(Context.LocationService);
+        }
+
+        public double DesiredAccuracy { get; set; } = 100;
+        public bool IsListening { get; private set; }
+        public bool SupportsHeading => false;
+        public bool IsGeolocationAvailable => true;
+        public bool IsGeolocationEnabled => manager.IsProviderEnabled(LocationManager.GpsProvider);
+
+        public event EventHandler<PositionErrorEventArgs> PositionError;
+        public event EventHandler<PositionEventArgs> PositionChanged;
+
+        public void UpdateGeolocator()
+        {
+        }
+
+        public Task<GeoPosition> GetPositionAsync(int timeout) => GetPositionAsync(timeout, CancellationToken.None, false);
+        public Task<GeoPosition> GetPositionAsync(int timeout, bool includeHeading) => GetPositionAsync(timeout, CancellationToken.None, includeHeading);
+        public Task<GeoPosition> GetPositionAsync(CancellationToken cancelToken) => GetPositionAsync(Timeout.Infinite, cancelToken, false);
+        public Task<GeoPosition> GetPositionAsync(CancellationToken cancelToken, bool includeHeading) => GetPositionAsync(Timeout.Infinite, cancelToken, includeHeading);
+        public Task<GeoPosition> GetPositionAsync(int timeout, CancellationToken cancelToken) => GetPositionAsync(timeout, cancelToken, false);
+
+        public Task<GeoPosition> GetPositionAsync(int timeout, CancellationToken cancelToken, bool includeHeading)
+        {
+            var location = manager.GetLastKnownLocation(LocationManager.GpsProvider);
+            if (location == null)
+            {
+                PositionError?.Invoke(this, new PositionErrorEventArgs(GeolocationError.PositionUnavailable));
+                return Task.FromResult<GeoPosition>(null);
+            }
+            return Task.FromResult(ToPosition(location));
+        }
+
+        public void StartListening(uint minTime, double minDistance) => StartListening(minTime, minDistance, false);
+
+        public void StartListening(uint minTime, double minDistance, bool includeHeading)
+        {
+            IsListening = true;
+            manager.RequestLocationUpdates(LocationManager.GpsProvider, minTime, (float)minDistance, this);
+        }
+
+        public void StopListening()
+        {
+            IsListening = false;
+            manager.RemoveUpdates(this);
+        }
+
+        public void OnLocationChanged(Location location)
+        {
+            PositionChanged?.Invoke(this, new PositionEventArgs(ToPosition(location)));
+        }
+
+        static GeoPosition ToPosition(Location location)
+        {
+            return new GeoPosition
+            {
+                Latitude = location.Latitude,
+                Longitude = location.Longitude,
+                Accuracy = location.Accuracy,
+                Timestamp = DateTimeOffset.FromUnixTimeMilliseconds(location.Time)
+            };
+        }
+    }
+}
