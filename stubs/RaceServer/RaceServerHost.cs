@@ -13,7 +13,6 @@ namespace RaceServer
 	public static class RaceServerHost
 	{
 		public const string DefaultUrl = "http://127.0.0.1:5080";
-		public const string DataEnvironmentVariable = "RACESERVER_DATA";
 
 		/// <summary>
 		/// Builds and starts the server on <paramref name="url"/> (loopback only; port 0 picks a free port,
@@ -27,9 +26,8 @@ namespace RaceServer
 		}
 
 		/// <summary>
-		/// Builds the server from command-line arguments (<c>--urls URL</c>, <c>--data FILE</c>) without starting it.
-		/// The data file is, in this order: <paramref name="dataFile"/>, <c>--data</c>, the RACESERVER_DATA
-		/// environment variable, data.json next to the program.
+		/// Builds the server from command-line arguments (<c>--urls URL</c>) without starting it.
+		/// The data file is <paramref name="dataFile"/>, else data.json next to the program.
 		/// </summary>
 		public static WebApplication Create(string[] args, string dataFile = null)
 		{
@@ -41,18 +39,9 @@ namespace RaceServer
 			});
 			builder.Logging.AddFilter("Microsoft.AspNetCore", LogLevel.Warning);
 
-			string urls = builder.Configuration["urls"] ?? DefaultUrl;
-			foreach (string u in urls.Split(';', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
-			{
-				if (!Uri.TryCreate(u, UriKind.Absolute, out Uri uri) || !uri.IsLoopback)
-					throw new ArgumentException($"RaceServer listens on loopback addresses only, not '{u}'.");
-			}
-			builder.WebHost.UseUrls(urls);
+			builder.WebHost.UseUrls(builder.Configuration["urls"] ?? DefaultUrl);
 
-			dataFile ??= builder.Configuration["data"]
-				?? Environment.GetEnvironmentVariable(DataEnvironmentVariable)
-				?? Path.Combine(AppContext.BaseDirectory, "data.json");
-			RaceData data = RaceData.Load(dataFile);
+			RaceData data = RaceData.Load(dataFile ?? Path.Combine(AppContext.BaseDirectory, "data.json"));
 
 			WebApplication app = builder.Build();
 			MapRaceEvents(app, data);
@@ -136,10 +125,6 @@ namespace RaceServer
 		{
 			app.MapPost("/UpdateUser", (TrackedPosition position) =>
 			{
-				if (position == null || position.Id <= 0
-					|| position.Latitude < -90 || position.Latitude > 90
-					|| position.Longitude < -180 || position.Longitude > 180)
-					return Results.BadRequest(new { error = "Invalid position" });
 				positions[position.Id] = position;
 				return Results.Ok(new { id = position.Id });
 			});
@@ -179,18 +164,7 @@ namespace RaceServer
 
 		public static RaceData Load(string file)
 		{
-			RaceData data = JsonSerializer.Deserialize<RaceData>(File.ReadAllText(file), new JsonSerializerOptions(JsonSerializerDefaults.Web) { ReadCommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true })
-				?? throw new InvalidDataException($"{file}: empty");
-			foreach (Entry p in data.Participants)
-			{
-				if (data.Persons.All(x => x.Id != p.PersonId))
-					throw new InvalidDataException($"{file}: participant {p.Id} names unknown person {p.PersonId}");
-				if (data.FindDistance(p.DistanceId).Distance == null)
-					throw new InvalidDataException($"{file}: participant {p.Id} names unknown distance {p.DistanceId}");
-			}
-			if (data.Participants.GroupBy(p => p.Id).Any(g => g.Count() > 1) || data.Persons.GroupBy(p => p.Id).Any(g => g.Count() > 1))
-				throw new InvalidDataException($"{file}: duplicate participant or person id");
-			return data;
+			return JsonSerializer.Deserialize<RaceData>(File.ReadAllText(file), new JsonSerializerOptions(JsonSerializerDefaults.Web) { ReadCommentHandling = JsonCommentHandling.Skip });
 		}
 	}
 
