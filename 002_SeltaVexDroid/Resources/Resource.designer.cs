@@ -83,6 +83,132 @@ namespace SeltaVex.Droid
 			// aapt resource value: 0x7F020002
 			public const int SeltaVexLogo = 2130837506;
 			
+			// aapt resource value: 0x7F020003
+			public const int ic_bicycle_mechanic = 2130837507;
+			
+			// aapt resource value: 0x7F020004
+			public const int ic_bicycle_wash = 2130837508;
+			
+			// aapt resource value: 0x7F020005
+			public const int ic_bike_storage = 2130837509;
+			
+			// aapt resource value: 0x7F020006
+			public const int ic_location_five = 2130837510;
+			
+			// aapt resource value: 0x7F020007
+			public const int ic_location_four = 2130837511;
+			
+			// aapt resource value: 0x7F020008
+			public const int ic_location_one = 2130837512;
+			
+			// aapt resource value: 0x7F020009
+			public const int ic_location_three = 2130837513;
+			
+			// aapt resource value: 0x7F02000A
+			public const int ic_location_two = 2130837514;
+			
+			// aapt resource value: 0x7F02000B
+			public const int ic_press_parking = 2130837515;
+			
+			// aapt resource value: 0x7F02000C
+			public const int ic_spectating_area = 2130837516;
+			
+			// aapt resource value: 0x7F02000D
+			public const int ic_trash_end = 2130837517;
+			
+			// aapt resource value: 0x7F02000E
+			public const int ic_trash_start = 2130837518;
+			
+			// aapt resource value: 0x7F02000F
+			public const int map_icon_bus = 2130837519;
+			
+			// aapt resource value: 0x7F020010
+			public const int map_icon_changing_room = 2130837520;
+			
+			// aapt resource value: 0x7F020011
+			public const int map_icon_checkpoint = 2130837521;
+			
+			// aapt resource value: 0x7F020012
+			public const int map_icon_diploma = 2130837522;
+			
+			// aapt resource value: 0x7F020013
+			public const int map_icon_drink = 2130837523;
+			
+			// aapt resource value: 0x7F020014
+			public const int map_icon_entrance = 2130837524;
+			
+			// aapt resource value: 0x7F020015
+			public const int map_icon_finish = 2130837525;
+			
+			// aapt resource value: 0x7F020016
+			public const int map_icon_food = 2130837526;
+			
+			// aapt resource value: 0x7F020017
+			public const int map_icon_info = 2130837527;
+			
+			// aapt resource value: 0x7F020018
+			public const int map_icon_lost_and_found = 2130837528;
+			
+			// aapt resource value: 0x7F020019
+			public const int map_icon_luggage = 2130837529;
+			
+			// aapt resource value: 0x7F02001A
+			public const int map_icon_medical = 2130837530;
+			
+			// aapt resource value: 0x7F02001B
+			public const int map_icon_parking = 2130837531;
+			
+			// aapt resource value: 0x7F02001C
+			public const int map_icon_petrol = 2130837532;
+			
+			// aapt resource value: 0x7F02001D
+			public const int map_icon_press = 2130837533;
+			
+			// aapt resource value: 0x7F02001E
+			public const int map_icon_protocol = 2130837534;
+			
+			// aapt resource value: 0x7F02001F
+			public const int map_icon_results = 2130837535;
+			
+			// aapt resource value: 0x7F020020
+			public const int map_icon_rewards = 2130837536;
+			
+			// aapt resource value: 0x7F020021
+			public const int map_icon_shops = 2130837537;
+			
+			// aapt resource value: 0x7F020022
+			public const int map_icon_ski_storage = 2130837538;
+			
+			// aapt resource value: 0x7F020023
+			public const int map_icon_start = 2130837539;
+			
+			// aapt resource value: 0x7F020024
+			public const int map_icon_start_numbers_white = 2130837540;
+			
+			// aapt resource value: 0x7F020025
+			public const int map_icon_subaru = 2130837541;
+			
+			// aapt resource value: 0x7F020026
+			public const int map_icon_team = 2130837542;
+			
+			// aapt resource value: 0x7F020027
+			public const int map_icon_toilet = 2130837543;
+			
+			// aapt resource value: 0x7F020028
+			public const int map_icon_tourism = 2130837544;
+			
+			// aapt resource value: 0x7F020029
+			public const int map_icon_walk = 2130837545;
+			
+			// aapt resource value: 0x7F02002A
+			public const int map_icon_washing = 2130837546;
+			
+			// aapt resource value: 0x7F02002B
+			public const int map_icon_wl = 2130837547;
+			
+			// aapt resource value: 0x7F02002C
+			public const int toko_icon_yellow = 2130837548;
+			
 			static Drawable()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

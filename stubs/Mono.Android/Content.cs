@@ -1,11 +1,12 @@
-// Stand-in for Xamarin.Android's Mono.Android (not served here): Context, Intent, BroadcastReceiver and the app's
-// resources (ids from its Resource class, layout and values files from its assembly, as Android reads its package).
+// Stand-in for Xamarin.Android's Mono.Android (not served here): Context, Intent, the package manager, Uri, BroadcastReceiver
+// and the app's resources (ids from its Resource class, layout and values files from its assembly, as Android reads its package).
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
 using Android.App;
+using Android.Content.PM;
 using Android.Content.Res;
 using Android.Locations;
 using Android.Runtime;
@@ -33,6 +34,8 @@ namespace Android.Content
 
 		public Context ApplicationContext => this;
 		public Resources Resources => resources ?? (resources = new Resources (GetType ().Assembly));
+		public string PackageName => GetType ().Assembly.GetName ().Name;
+		public PackageManager PackageManager { get; } = new PackageManager ();
 		public int ThemeResId { get; private set; }
 
 		public Java.Lang.Object GetSystemService (string name) => systemServices.TryGetValue (name, out var service) ? service : null;
@@ -59,15 +62,33 @@ namespace Android.Content
 		SingleTop = 0x20000000
 	}
 
+	// An app's activity by its type, or an action on data for another app to do.
 	public class Intent : Java.Lang.Object
 	{
+		public const string ActionView = "android.intent.action.VIEW";
+		public const string ActionChooser = "android.intent.action.CHOOSER";
+
 		public Intent (Context packageContext, Type type)
 		{
 			Component = type;
 		}
 
+		public Intent (string action, Android.Net.Uri uri)
+		{
+			Action = action;
+			Data = uri;
+		}
+
 		public Type Component { get; }
+		public string Action { get; }
+		public Android.Net.Uri Data { get; }
 		public ActivityFlags Flags { get; private set; }
+
+		// For a chooser: the intent the user picks an app for, and the chooser's title.
+		public Intent Target { get; private set; }
+		public string Title { get; private set; }
+
+		public static Intent CreateChooser (Intent target, string title) => new Intent (ActionChooser, null) { Target = target, Title = title };
 
 		public Intent AddFlags (ActivityFlags flags)
 		{
@@ -91,6 +112,29 @@ namespace Android.Content.PM
 	public enum ScreenOrientation
 	{
 		Portrait = 1
+	}
+
+	// The phone has no other apps installed.
+	public class PackageManager : Java.Lang.Object
+	{
+		public Intent GetLaunchIntentForPackage (string packageName) => null;
+	}
+}
+
+namespace Android.Net
+{
+	public class Uri : Java.Lang.Object
+	{
+		readonly string text;
+
+		Uri (string text)
+		{
+			this.text = text;
+		}
+
+		public static Uri Parse (string uriString) => new Uri (uriString);
+
+		public override string ToString () => text;
 	}
 }
 

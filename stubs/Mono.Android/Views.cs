@@ -1,5 +1,5 @@
-// Stand-in for Xamarin.Android's Mono.Android (not served here): views and widgets, the window, colours, drawables and
-// styled text. They keep what the app sets (text, colour, visibility, enabled) for the phone to show; nothing is drawn.
+// Stand-in for Xamarin.Android's Mono.Android (not served here): views and widgets, touches, toasts, the window, colours,
+// drawables and styled text. They keep what the app sets (text, colour, visibility, enabled) for the phone to show; nothing is drawn.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -48,8 +48,26 @@ namespace Android.Views
 		public ViewStates Visibility { get; set; }
 		public bool Enabled { get; set; } = true;
 		public Drawable Background { get; private set; }
+		public int Width { get; private set; }
+		public int Height { get; private set; }
 
 		public event EventHandler Click;
+		public event EventHandler<TouchEventArgs> Touch;
+
+		// The size its parent gives it, in pixels.
+		public void Layout (int l, int t, int r, int b)
+		{
+			Width = r - l;
+			Height = b - t;
+		}
+
+		// A touch on the view goes to its Touch listeners; true when one handled it.
+		public bool DispatchTouchEvent (MotionEvent e)
+		{
+			var args = new TouchEventArgs (true, e);
+			Touch?.Invoke (this, args);
+			return Touch != null && args.Handled;
+		}
 
 		public void SetBackgroundColor (Color color) => Background = new ColorDrawable (color);
 		public void SetBackground (Drawable background) => Background = background;
@@ -59,6 +77,46 @@ namespace Android.Views
 			Click?.Invoke (this, EventArgs.Empty);
 			return Click != null;
 		}
+
+		public class TouchEventArgs : EventArgs
+		{
+			public TouchEventArgs (bool handled, MotionEvent e)
+			{
+				Handled = handled;
+				Event = e;
+			}
+
+			public bool Handled { get; set; }
+			public MotionEvent Event { get; }
+		}
+	}
+
+	public enum MotionEventActions
+	{
+		Down = 0,
+		Up = 1,
+		Move = 2,
+		Cancel = 3
+	}
+
+	// A finger's touch at a point of the view, in pixels from its top left.
+	public class MotionEvent : Java.Lang.Object
+	{
+		readonly float x, y;
+
+		MotionEvent (MotionEventActions action, float x, float y)
+		{
+			Action = action;
+			this.x = x;
+			this.y = y;
+		}
+
+		public MotionEventActions Action { get; }
+
+		public float GetX () => x;
+		public float GetY () => y;
+
+		public static MotionEvent Obtain (long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState) => new MotionEvent (action, x, y);
 	}
 }
 
@@ -170,6 +228,29 @@ namespace Android.Widget
 		public ProgressBar (Context context) : base (context)
 		{
 		}
+	}
+
+	public enum ToastLength
+	{
+		Short = 0,
+		Long = 1
+	}
+
+	// A short message over the screen; the phone shows those shown since its last screen.
+	public class Toast : Java.Lang.Object
+	{
+		public static readonly List<Toast> Shown = new List<Toast> ();
+
+		Toast (string text)
+		{
+			Text = text;
+		}
+
+		public string Text { get; }
+
+		public static Toast MakeText (Context context, string text, ToastLength duration) => new Toast (text);
+
+		public void Show () => Shown.Add (this);
 	}
 }
 

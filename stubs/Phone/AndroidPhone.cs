@@ -1,12 +1,17 @@
 // Stand-in for an Android phone (the start with no option): the system around the Android head. It creates the head's
-// MainLauncher activity and runs the back stack and lifecycle, services, notifications, dialogs and the `gps` fixes.
+// MainLauncher activity and runs the back stack and lifecycle, services, notifications, dialogs, toasts and the `gps` fixes;
+// it makes the renderers the head exports for the elements it shows, delivers taps to them as touches and shows their map.
 // Like Android's, its work on activities and services is posted to the main loop and done after the app's call returns.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
 using Android.App;
 using Android.Content;
+using Android.Gms.Maps;
+using Android.Gms.Maps.Model;
 using Android.Graphics;
 using Android.Locations;
 using Android.Text;
@@ -32,6 +37,7 @@ namespace Phone
 		readonly List<Record> stack = new List<Record> ();
 		readonly Dictionary<Type, Service> services = new Dictionary<Type, Service> ();
 		readonly Context system = new Context ();
+		readonly ConditionalWeakTable<Xamarin.Forms.VisualElement, IVisualElementRenderer> renderers = new ConditionalWeakTable<Xamarin.Forms.VisualElement, IVisualElementRenderer> ();
 		int startId;
 
 		Activity Top => stack.LastOrDefault ()?.Activity;
@@ -40,6 +46,9 @@ namespace Phone
 		protected override void Launch ()
 		{
 			SystemServer.Current = this;
+			var sharedMap = Screen.MapDescriber;
+			Screen.TapHandler = button => RendererOf (button) is IVisualElementRenderer renderer ? () => Touch (renderer.View, button) : (Action)button.SendClicked;
+			Screen.MapDescriber = map => RendererOf (map)?.View is MapView view ? DescribeMap (view.Map, Top.Resources) : sharedMap (map);
 			var locations = (LocationManager)system.GetSystemService (Context.LocationService);
 			Geolocator.Moved += position => locations.SetTestProviderLocation (LocationManager.GpsProvider, new Location (LocationManager.GpsProvider) {
 				Latitude = position.Latitude, Longitude = position.Longitude, Accuracy = (float)position.Accuracy,
@@ -51,6 +60,12 @@ namespace Phone
 
 		public void StartActivities (Intent [] intents)
 		{
+			// Another app's activity (none is installed but the system's chooser): shown as a notice.
+			foreach (var intent in intents.Where (i => i.Component == null))
+				Notices.Add (intent.Action == Intent.ActionChooser ? $"chooser \"{intent.Title}\" for {intent.Target.Action} {intent.Target.Data}" : $"no app for {intent.Action} {intent.Data}");
+			intents = intents.Where (i => i.Component != null).ToArray ();
+			if (intents.Length == 0)
+				return;
 			Loop.BeginInvokeOnMainThread (() => {
 				if (intents.Any (i => i.Flags.HasFlag (ActivityFlags.ClearTask)))
 					foreach (var record in stack.ToList ())
@@ -167,6 +182,51 @@ namespace Phone
 			}
 			foreach (var notification in Notifications.Posted.Values)
 				screen.Add ($"notification: {notification.Title} / {notification.Text}");
+			foreach (var toast in Toast.Shown)
+				Notices.Add (toast.Text);
+			Toast.Shown.Clear ();
+		}
+
+		// The renderer the head exports for the element's type, made for it on first look-up and kept with it; null when none.
+		IVisualElementRenderer RendererOf (Xamarin.Forms.VisualElement element)
+		{
+			if (renderers.TryGetValue (element, out var renderer))
+				return renderer;
+			var type = Renderers.For (element.GetType ());
+			if (type == null)
+				return null;
+			renderer = (IVisualElementRenderer)Activator.CreateInstance (type, Top);
+			renderers.Add (element, renderer);
+			renderer.SetElement (element);
+			return renderer;
+		}
+
+		// A tap on a rendered button: the native view, laid out at the button's size, gets a finger down and up at its centre.
+		void Touch (View view, Xamarin.Forms.Button button)
+		{
+			var density = Top.Resources.DisplayMetrics.Density;
+			view.Layout (0, 0, (int)(button.Width * density), (int)(button.Height * density));
+			view.DispatchTouchEvent (MotionEvent.Obtain (0, 0, MotionEventActions.Down, view.Width / 2f, view.Height / 2f, 0));
+			view.DispatchTouchEvent (MotionEvent.Obtain (0, 100, MotionEventActions.Up, view.Width / 2f, view.Height / 2f, 0));
+		}
+
+		// What the renderer put on the native map: camera, my location, lines with their point counts, polygons, and the
+		// markers by icon (one with its position, several counted).
+		static string DescribeMap (GoogleMap map, Android.Content.Res.Resources resources)
+		{
+			var camera = map.CameraPosition;
+			var builder = new StringBuilder ($"map camera {camera.Target} zoom {camera.Zoom:0.#}");
+			if (map.MyLocationEnabled)
+				builder.Append (map.MyLocation == null ? ", my location (no fix)" : $", my location {new LatLng (map.MyLocation.Latitude, map.MyLocation.Longitude)}");
+			if (map.Polylines.Count > 0)
+				builder.Append (", lines of " + string.Join (", ", map.Polylines.Select (p => p.Points.Count)) + " points");
+			if (map.Polygons.Count > 0)
+				builder.Append ($", {map.Polygons.Count} polygons");
+			var markers = map.Markers.GroupBy (m => resources.GetResourceEntryName (m.Icon.ResourceId) ?? "default")
+				.Select (g => g.Count () == 1 ? $"{g.Key} at {g.First ().Position}" : $"{g.Count ()} {g.Key}").ToList ();
+			if (markers.Count > 0)
+				builder.Append (", markers: " + string.Join (", ", markers));
+			return builder.ToString ();
 		}
 
 		// The colour the activity gave the status bar, else its theme's colorPrimaryDark, as Android draws it.

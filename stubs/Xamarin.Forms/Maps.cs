@@ -90,8 +90,16 @@ namespace Xamarin.Forms.Maps
 
 	public class Map : View
 	{
+		public static readonly BindableProperty IsShowingUserProperty = BindableProperty.Create (nameof (IsShowingUser), typeof (bool), typeof (Map), false);
+
 		public MapType MapType { get; set; }
-		public bool IsShowingUser { get; set; }
+
+		public bool IsShowingUser
+		{
+			get { return (bool)GetValue (IsShowingUserProperty); }
+			set { SetValue (IsShowingUserProperty, value); }
+		}
+
 		public bool HasZoomEnabled { get; set; } = true;
 		public bool HasScrollEnabled { get; set; } = true;
 		public IList<Pin> Pins { get; } = new List<Pin> ();
@@ -107,10 +115,12 @@ namespace Xamarin.Forms.Maps
 			MoveToRegion (region);
 		}
 
+		// As Xamarin.Forms.Maps does, the platform's renderer hears of the move through the MessagingCenter.
 		public void MoveToRegion (MapSpan mapSpan)
 		{
 			LastMoveToRegion = mapSpan;
 			VisibleRegion = mapSpan;
+			MessagingCenter.Send (this, "MapMoveToRegion", mapSpan);
 		}
 	}
 }

@@ -42,6 +42,7 @@ namespace SeltaVex
 			{
 				var route = MapRoutes.List [i];
 				var routeButton = new FloatingActionButton { Tag = i + 1 };
+				var index = routeButton.Tag;
 				if (string.IsNullOrEmpty (route.ImageSource))
 				{
 					routeButton.Text = route.Name;
@@ -50,7 +51,7 @@ namespace SeltaVex
 				{
 					routeButton.SvgSource = route.ImageSource;
 				}
-				routeButton.TouchUpInside += RouteButtonPressed;
+				routeButton.TouchUpInside += (sender, e) => RouteSelected (index, true, true);
 				routeButtons.Add (routeButton);
 			}
 			menuButtons = new List<FloatingActionButton> { UserLocationButton, MapSymbolsButton };
@@ -138,11 +139,6 @@ namespace SeltaVex
 			Map.SelectedMapLocations = MapLocations.List.FindAll (location =>
 				(location.VisibleWhen == null || location.VisibleWhen.Contains (routeName))
 				&& MapSymbols.FilteredList.Any (symbol => symbol.Type == location.Type && symbol.Selected));
-		}
-
-		void RouteButtonPressed (object sender, EventArgs e)
-		{
-			RouteSelected ((sender as FloatingActionButton).Tag, true, true);
 		}
 
 		public void ShowButtons ()

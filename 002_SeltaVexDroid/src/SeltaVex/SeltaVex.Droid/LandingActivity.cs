@@ -94,35 +94,7 @@ namespace SeltaVex.Droid
 
         public void SetTheme(MarathonType type)
         {
-            switch (type)
-            {
-                case MarathonType.SeltaVex:
-                    SetTheme(Resource.Style.SeltaVexTheme);
-                    break;
-                case MarathonType.CalreLin:
-                    SetTheme(Resource.Style.CalreLinTheme);
-                    break;
-                case MarathonType.LannoBex:
-                    SetTheme(Resource.Style.LannoBexTheme);
-                    break;
-                default:
-                    throw new NotImplementedException("Missing theme for " + Marathon.Current);
-            }
-
-            TypedValue typedValue = new TypedValue();
-            Theme.ResolveAttribute(Android.Resource.Attribute.ColorPrimaryDark, typedValue, true);
-
-            Color color = new Color(typedValue.Data);
-            try
-            {
-                Window.SetStatusBarColor(color);
-                Window.ClearFlags(WindowManagerFlags.TranslucentStatus);
-                Window.AddFlags(WindowManagerFlags.DrawsSystemBarBackgrounds);
-
-            } catch (NullReferenceException)
-            {
-                // null reference on some devices, ignore
-            }
+            ThemeHelper.SetTheme(this, type);
         }
 
         void OnLanguageChanged()
