@@ -13,8 +13,6 @@ namespace Plugin.Settings.Abstractions
 	{
 		T GetValueOrDefault<T> (string key, T defaultValue);
 		bool AddOrUpdateValue<T> (string key, T value);
-		void Remove (string key);
-		void Clear ();
 	}
 }
 
@@ -72,18 +70,6 @@ namespace Plugin.Settings
 					: JToken.FromObject (value);
 				Save (values);
 				return true;
-			}
-
-			public void Remove (string key)
-			{
-				var values = Load ();
-				values.Remove (key);
-				Save (values);
-			}
-
-			public void Clear ()
-			{
-				Save (new JObject ());
 			}
 		}
 	}

@@ -47,7 +47,6 @@ namespace Xamarin.Forms
 		internal bool HasOwnBindingContext;
 
 		public event PropertyChangedEventHandler PropertyChanged;
-		public event EventHandler BindingContextChanged;
 
 		public object BindingContext
 		{
@@ -71,7 +70,6 @@ namespace Xamarin.Forms
 
 		protected virtual void OnBindingContextChanged ()
 		{
-			BindingContextChanged?.Invoke (this, EventArgs.Empty);
 		}
 
 		public object GetValue (BindableProperty property)
@@ -146,7 +144,6 @@ namespace Xamarin.Forms
 	{
 		Element parent;
 		public IList<Effect> Effects { get; } = new List<Effect> ();
-		public string AutomationId { get; set; }
 
 		public Element Parent
 		{

@@ -22,20 +22,15 @@ namespace Xamarin.Forms.Maps
 
 	public struct Distance
 	{
-		const double MetersPerMile = 1609.344;
-
 		public double Meters { get; }
 		public double Kilometers => Meters / 1000;
-		public double Miles => Meters / MetersPerMile;
 
 		public Distance (double meters)
 		{
 			Meters = meters;
 		}
 
-		public static Distance FromMeters (double meters) => new Distance (meters);
 		public static Distance FromKilometers (double kilometers) => new Distance (kilometers * 1000);
-		public static Distance FromMiles (double miles) => new Distance (miles * MetersPerMile);
 	}
 
 	public class MapSpan
@@ -78,16 +73,6 @@ namespace Xamarin.Forms.Maps
 	}
 
 	public enum MapType { Street, Satellite, Hybrid }
-	public enum PinType { Generic, Place, SavedPin, SearchResult }
-
-	public class Pin
-	{
-		public string Label { get; set; }
-		public string Address { get; set; }
-		public Position Position { get; set; }
-		public PinType Type { get; set; }
-	}
-
 	public class Map : View
 	{
 		public static readonly BindableProperty IsShowingUserProperty = BindableProperty.Create (nameof (IsShowingUser), typeof (bool), typeof (Map), false);
@@ -100,20 +85,8 @@ namespace Xamarin.Forms.Maps
 			set { SetValue (IsShowingUserProperty, value); }
 		}
 
-		public bool HasZoomEnabled { get; set; } = true;
-		public bool HasScrollEnabled { get; set; } = true;
-		public IList<Pin> Pins { get; } = new List<Pin> ();
 		public MapSpan VisibleRegion { get; private set; }
 		public MapSpan LastMoveToRegion { get; private set; }
-
-		public Map ()
-		{
-		}
-
-		public Map (MapSpan region)
-		{
-			MoveToRegion (region);
-		}
 
 		// As Xamarin.Forms.Maps does, the platform's renderer hears of the move through the MessagingCenter.
 		public void MoveToRegion (MapSpan mapSpan)

@@ -100,7 +100,6 @@ namespace Xamarin.Forms
 	{
 		public string Title { get; set; }
 		public FileImageSource Icon { get; set; }
-		public bool IsBusy { get; set; }
 		public ObservableCollection<ToolbarItem> ToolbarItems { get; } = new ObservableCollection<ToolbarItem> ();
 		public bool IsAppeared { get; private set; }
 
@@ -207,7 +206,6 @@ namespace Xamarin.Forms
 		}
 
 		public Page CurrentPage => stack [stack.Count - 1];
-		public Page RootPage => stack [0];
 		public IReadOnlyList<Page> NavigationStack => stack;
 		public override IEnumerable<Element> LogicalChildren => stack;
 

@@ -27,28 +27,11 @@ namespace Xamarin.Forms
 		public static readonly Color Black = new Color (0, 0, 0);
 		public static readonly Color Gray = FromRgb (128, 128, 128);
 		public static readonly Color Blue = FromRgb (0, 0, 255);
-		public static readonly Color Red = FromRgb (255, 0, 0);
 
 		public static Color FromRgb (int r, int g, int b) => FromRgba (r, g, b, 255);
 		public static Color FromRgba (int r, int g, int b, int a) => new Color (r / 255.0, g / 255.0, b / 255.0, a / 255.0);
 		public static Color FromRgb (double r, double g, double b) => new Color (r, g, b);
 		public static Color FromRgba (double r, double g, double b, double a) => new Color (r, g, b, a);
-
-		public static Color FromHex (string hex)
-		{
-			hex = hex.TrimStart ('#');
-			if (hex.Length == 3 || hex.Length == 4)
-			{
-				var expanded = "";
-				foreach (var c in hex)
-					expanded += new string (c, 2);
-				hex = expanded;
-			}
-			int Part (int i) => int.Parse (hex.Substring (i, 2), NumberStyles.HexNumber);
-			if (hex.Length == 8)
-				return FromRgba (Part (2), Part (4), Part (6), Part (0));
-			return FromRgb (Part (0), Part (2), Part (4));
-		}
 
 		public Color MultiplyAlpha (double alpha) => new Color (R, G, B, A * alpha);
 
@@ -93,8 +76,6 @@ namespace Xamarin.Forms
 	public struct LayoutOptions
 	{
 		public bool Expands;
-		public static readonly LayoutOptions Start = new LayoutOptions ();
-		public static readonly LayoutOptions Fill = new LayoutOptions ();
 		public static readonly LayoutOptions FillAndExpand = new LayoutOptions { Expands = true };
 	}
 
@@ -102,14 +83,11 @@ namespace Xamarin.Forms
 	{
 		public static readonly Keyboard Default = new Keyboard ();
 		public static readonly Keyboard Email = new Keyboard ();
-		public static readonly Keyboard Text = new Keyboard ();
 	}
 
 	public class Easing
 	{
-		public static readonly Easing Linear = new Easing ();
 		public static readonly Easing SpringIn = new Easing ();
-		public static readonly Easing SpringOut = new Easing ();
 	}
 
 	public enum Aspect { AspectFit, AspectFill, Fill }

@@ -119,11 +119,6 @@ namespace Xamarin.Forms
 				implementors.Add (typeof (TImpl));
 		}
 
-		public static void Register<T, TImpl> () where T : class where TImpl : class, T
-		{
-			Register<TImpl> ();
-		}
-
 		public static T Get<T> (DependencyFetchTarget fetchTarget = DependencyFetchTarget.GlobalInstance) where T : class
 		{
 			var type = implementors.LastOrDefault (t => typeof (T).IsAssignableFrom (t));
@@ -148,13 +143,10 @@ namespace Xamarin.Forms
 
 	public static class Forms
 	{
-		public static bool IsInitialized { get; private set; }
-
 		// Called by the platform head (with its activity and state on Android); finds the [assembly: Dependency] registrations.
 		public static void Init (object context = null, object state = null)
 		{
 			DependencyService.RegisterFrom (AppDomain.CurrentDomain.GetAssemblies ());
-			IsInitialized = true;
 		}
 	}
 }

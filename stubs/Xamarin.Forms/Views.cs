@@ -37,7 +37,6 @@ namespace Xamarin.Forms
 		}
 		public bool IsVisible { get; set; } = true;
 		public bool IsEnabled { get; set; } = true;
-		public bool IsFocused { get; private set; }
 		public double Opacity { get; set; } = 1;
 		public double Scale { get; set; } = 1;
 		public double Rotation { get; set; }
@@ -45,23 +44,17 @@ namespace Xamarin.Forms
 		public double TranslationY { get; set; }
 		public virtual Color BackgroundColor { get; set; } = Color.Default;
 
-		public event EventHandler SizeChanged;
-
 		public bool Focus ()
 		{
-			IsFocused = true;
 			return true;
 		}
 
 		public void Layout (Rectangle bounds)
 		{
-			var resized = bounds.Width != Width || bounds.Height != Height;
 			X = bounds.X;
 			Y = bounds.Y;
 			Width = bounds.Width;
 			Height = bounds.Height;
-			if (resized)
-				SizeChanged?.Invoke (this, EventArgs.Empty);
 			ArrangeChildren ();
 		}
 
@@ -394,16 +387,6 @@ namespace Xamarin.Forms
 		}
 	}
 
-	public class ItemTappedEventArgs : EventArgs
-	{
-		public object Item { get; }
-
-		public ItemTappedEventArgs (object item)
-		{
-			Item = item;
-		}
-	}
-
 	public class ListView : View
 	{
 		IEnumerable itemsSource;
@@ -413,11 +396,9 @@ namespace Xamarin.Forms
 		public ListViewCachingStrategy CachingStrategy { get; }
 		public DataTemplate ItemTemplate { get; set; }
 		public int RowHeight { get; set; } = 44;
-		public bool HasUnevenRows { get; set; }
 		public SeparatorVisibility SeparatorVisibility { get; set; }
 
 		public event EventHandler<SelectedItemChangedEventArgs> ItemSelected;
-		public event EventHandler<ItemTappedEventArgs> ItemTapped;
 
 		public ListView () : this (ListViewCachingStrategy.RetainElement)
 		{
@@ -496,9 +477,7 @@ namespace Xamarin.Forms
 		// A tap on a row: the row's item becomes the selection, as a finger on the row does.
 		public void TapRow (int index)
 		{
-			var item = cells [index].BindingContext;
-			SelectedItem = item;
-			ItemTapped?.Invoke (this, new ItemTappedEventArgs (item));
+			SelectedItem = cells [index].BindingContext;
 		}
 	}
 
@@ -540,16 +519,5 @@ namespace Xamarin.Forms
 			return Task.FromResult (false);
 		}
 
-		public static Task<bool> ScaleTo (this VisualElement view, double scale, uint length = 250, Easing easing = null)
-		{
-			view.Scale = scale;
-			return Task.FromResult (false);
-		}
-
-		public static Task<bool> FadeTo (this VisualElement view, double opacity, uint length = 250, Easing easing = null)
-		{
-			view.Opacity = opacity;
-			return Task.FromResult (false);
-		}
 	}
 }
