@@ -8,6 +8,12 @@ using Xamarin.Forms;
 
 namespace Phone
 {
+	// A command the phone can't carry out (no such line, no such command): said to the user, the app goes on.
+	public class CommandException : Exception
+	{
+		public CommandException (string message) : base (message) { }
+	}
+
 	public class Phone
 	{
 		public readonly MainLoop Loop = new MainLoop ();
@@ -87,7 +93,7 @@ namespace Phone
 		Target TargetAt (string number)
 		{
 			if (Screen == null || !int.TryParse (number, out var index) || index < 1 || index > Screen.Targets.Count || Screen.Targets [index - 1] == null)
-				throw new ArgumentException ("nothing to act on at line " + number);
+				throw new CommandException ("nothing to act on at line " + number);
 			return Screen.Targets [index - 1];
 		}
 
@@ -97,16 +103,18 @@ namespace Phone
 			var words = command.Trim ().Split (new [] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0)
 				return;
+			if (words.Length == 1 && (words [0] == "tap" || words [0] == "type" || words [0] == "done" || words [0] == "gps" || words [0] == "wait"))
+				throw new CommandException (words [0] + " needs a number");
 			switch (words [0])
 			{
 			case "tap":
-				(TargetAt (words [1]).Tap ?? throw new ArgumentException ("line " + words [1] + " can't be tapped")) ();
+				(TargetAt (words [1]).Tap ?? throw new CommandException ("line " + words [1] + " can't be tapped")) ();
 				break;
 			case "type":
-				(TargetAt (words [1]).Type ?? throw new ArgumentException ("line " + words [1] + " takes no text")) (words.Length > 2 ? words [2] : string.Empty);
+				(TargetAt (words [1]).Type ?? throw new CommandException ("line " + words [1] + " takes no text")) (words.Length > 2 ? words [2] : string.Empty);
 				break;
 			case "done":
-				(TargetAt (words [1]).Done ?? throw new ArgumentException ("line " + words [1] + " is not an entry")) ();
+				(TargetAt (words [1]).Done ?? throw new CommandException ("line " + words [1] + " is not an entry")) ();
 				break;
 			case "menu":
 				Menu ();
@@ -116,16 +124,21 @@ namespace Phone
 				break;
 			case "gps":
 				var parts = command.Split (' ', StringSplitOptions.RemoveEmptyEntries);
-				Geolocator.MoveTo (double.Parse (parts [1], CultureInfo.InvariantCulture), double.Parse (parts [2], CultureInfo.InvariantCulture));
+				if (parts.Length < 3 || !double.TryParse (parts [1], NumberStyles.Float, CultureInfo.InvariantCulture, out var latitude)
+					|| !double.TryParse (parts [2], NumberStyles.Float, CultureInfo.InvariantCulture, out var longitude))
+					throw new CommandException ("gps takes a latitude and a longitude");
+				Geolocator.MoveTo (latitude, longitude);
 				break;
 			case "wait":
-				Loop.Run (TimeSpan.FromSeconds (double.Parse (words [1], CultureInfo.InvariantCulture)));
+				if (!double.TryParse (words [1], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds))
+					throw new CommandException ("wait takes seconds");
+				Loop.Run (TimeSpan.FromSeconds (seconds));
 				break;
 			case "quit":
 				Closed = true;
 				return;
 			default:
-				throw new ArgumentException ("unknown command " + words [0] + " (tap N, type N text, done N, menu, back, gps LAT LON, wait S, quit)");
+				throw new CommandException ("unknown command " + words [0] + " (tap N, type N text, done N, menu, back, gps LAT LON, wait S, quit)");
 			}
 			Settle ();
 		}

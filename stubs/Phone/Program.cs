@@ -24,7 +24,7 @@ namespace Phone
 					{
 						phone.Do (command);
 					}
-					catch (ArgumentException e)
+					catch (CommandException e)
 					{
 						Console.WriteLine ("? " + e.Message);
 					}
