@@ -65,11 +65,11 @@ namespace SeltaVex.Tests
 		}
 
 		[Fact]
-		public void ParticipantsComeFromTheMarathonsUpcomingEventsOnly ()
+		public async System.Threading.Tasks.Task ParticipantsComeFromTheMarathonsUpcomingEventsOnly ()
 		{
 			Marathon.SwitchTo (MarathonType.SeltaVex);
 			SettingsManager.PersonId = 1001;
-			NetworkingUtils.GetAllParticipants ().Wait ();
+			await NetworkingUtils.GetAllParticipants ();
 			Assert.Equal (new [] { 401, 101, 102, 103, 201, 202, 301, 302 }, Participants.List.Select (p => p.Number));
 			var relay = Participants.List.First (p => p.Number == 301);
 			Assert.Equal ("Rel", relay.Distance);
@@ -77,7 +77,7 @@ namespace SeltaVex.Tests
 			Assert.Equal ("63", Participants.List.First (p => p.Number == 101).Distance);
 			Assert.Equal (5001, SettingsManager.ParticipantId);
 			Marathon.SwitchTo (MarathonType.LannoBex);
-			NetworkingUtils.GetAllParticipants ().Wait ();
+			await NetworkingUtils.GetAllParticipants ();
 			Assert.Equal (new [] { 21, 31, 32 }, Participants.List.Select (p => p.Number));
 			Marathon.SwitchTo (MarathonType.SeltaVex);
 		}
