@@ -158,6 +158,16 @@ namespace Xamarin.Forms
 
 		public virtual IEnumerable<Element> LogicalChildren => Enumerable.Empty<Element> ();
 
+		// A container's single child: this element becomes its parent; none when it has none.
+		protected T Adopt<T> (T child) where T : Element
+		{
+			if (child != null)
+				child.Parent = this;
+			return child;
+		}
+
+		protected static IEnumerable<Element> Only (Element child) => child == null ? Enumerable.Empty<Element> () : new [] { child };
+
 		protected override void OnBindingContextChanged ()
 		{
 			foreach (var child in LogicalChildren)

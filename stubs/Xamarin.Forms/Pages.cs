@@ -31,8 +31,7 @@ namespace Xamarin.Forms
 					return;
 				var old = mainPage;
 				mainPage = value;
-				if (value != null)
-					value.Parent = this;
+				Adopt (value);
 				if (IsShown)
 				{
 					old?.SendDisappearing ();
@@ -41,7 +40,7 @@ namespace Xamarin.Forms
 			}
 		}
 
-		public override IEnumerable<Element> LogicalChildren => mainPage == null ? Enumerable.Empty<Element> () : new Element [] { mainPage };
+		public override IEnumerable<Element> LogicalChildren => Only (mainPage);
 
 		protected virtual void OnStart () { }
 		protected virtual void OnSleep () { }
@@ -158,12 +157,6 @@ namespace Xamarin.Forms
 			return OnBackButtonPressed ();
 		}
 
-		public void ForceLayout ()
-		{
-			if (Width >= 0)
-				ArrangeChildren ();
-		}
-
 		internal override void ArrangeChildren ()
 		{
 			LayoutChildren (0, 0, Width, Height);
@@ -181,10 +174,10 @@ namespace Xamarin.Forms
 		public View Content
 		{
 			get { return content; }
-			set { content = value; if (value != null) value.Parent = this; }
+			set { content = Adopt (value); }
 		}
 
-		public override IEnumerable<Element> LogicalChildren => content == null ? Enumerable.Empty<Element> () : new Element [] { content };
+		public override IEnumerable<Element> LogicalChildren => Only (content);
 
 		protected override void LayoutChildren (double x, double y, double width, double height)
 		{
@@ -314,9 +307,7 @@ namespace Xamarin.Forms
 			if (field == value)
 				return;
 			var old = field;
-			field = value;
-			if (value != null)
-				value.Parent = this;
+			field = Adopt (value);
 			if (IsAppeared)
 			{
 				old?.SendDisappearing ();

@@ -49,6 +49,12 @@ namespace Xamarin.Forms
 			return true;
 		}
 
+		public void ForceLayout ()
+		{
+			if (Width >= 0)
+				ArrangeChildren ();
+		}
+
 		public void Layout (Rectangle bounds)
 		{
 			X = bounds.X;
@@ -75,12 +81,6 @@ namespace Xamarin.Forms
 	{
 		public Thickness Padding { get; set; }
 		public bool IsClippedToBounds { get; set; }
-
-		public void ForceLayout ()
-		{
-			if (Width >= 0)
-				ArrangeChildren ();
-		}
 
 		internal override void ArrangeChildren ()
 		{
@@ -169,10 +169,10 @@ namespace Xamarin.Forms
 		public View Content
 		{
 			get { return content; }
-			set { content = value; if (value != null) value.Parent = this; }
+			set { content = Adopt (value); }
 		}
 
-		public override IEnumerable<Element> LogicalChildren => content == null ? Enumerable.Empty<Element> () : new Element [] { content };
+		public override IEnumerable<Element> LogicalChildren => Only (content);
 
 		protected override void LayoutChildren (double x, double y, double width, double height)
 		{
@@ -371,10 +371,10 @@ namespace Xamarin.Forms
 		public View View
 		{
 			get { return view; }
-			set { view = value; if (value != null) value.Parent = this; }
+			set { view = Adopt (value); }
 		}
 
-		public override IEnumerable<Element> LogicalChildren => view == null ? Enumerable.Empty<Element> () : new Element [] { view };
+		public override IEnumerable<Element> LogicalChildren => Only (view);
 	}
 
 	public class SelectedItemChangedEventArgs : EventArgs
@@ -459,13 +459,7 @@ namespace Xamarin.Forms
 				cells.Add (cell);
 				cell.SendAppearing ();
 			}
-			ForceArrange ();
-		}
-
-		void ForceArrange ()
-		{
-			if (Width >= 0)
-				ArrangeChildren ();
+			ForceLayout ();
 		}
 
 		internal override void ArrangeChildren ()
