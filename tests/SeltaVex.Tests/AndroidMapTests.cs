@@ -114,10 +114,10 @@ namespace SeltaVex.Tests
 			phone.Tap ("label \"# 202\"");
 			phone.Tap ("button (Track Participant)");
 			phone.Tap ("label \"# 102\"");
-			phone.Send ("wait 1");
+			phone.WaitFor ("ic_location_one at 58.12,26.41, ic_location_two at 58.1,26.4");
 			Assert.EndsWith ("ic_location_one at 58.12,26.41, ic_location_two at 58.1,26.4", MapLine (phone).TrimEnd ());
 			server.PostPosition (5005, 58.13, 26.42);
-			phone.Send ("wait 6");
+			phone.WaitFor ("ic_location_one at 58.13,26.42, ic_location_two at 58.1,26.4");
 			Assert.EndsWith ("ic_location_one at 58.13,26.42, ic_location_two at 58.1,26.4", MapLine (phone).TrimEnd ());
 			phone.Tap ("button (ic_close_white)");
 			Assert.DoesNotContain ("ic_location_one", MapLine (phone));

@@ -60,6 +60,15 @@ namespace SeltaVex.Tests
 
 		public string Type (string field, string text) => Send ($"type {Line (field)} {text}");
 
+		// Runs the phone a second at a time until the screen holds the text, however slow the reply; at most a minute.
+		public void WaitFor (string text)
+		{
+			var until = DateTime.UtcNow.AddMinutes (1);
+			while (!Send ("wait 1").Contains (text) && DateTime.UtcNow < until)
+				;
+			Assert.Contains (text, Screen);
+		}
+
 		public void Dispose ()
 		{
 			try

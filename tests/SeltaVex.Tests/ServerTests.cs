@@ -130,9 +130,9 @@ namespace SeltaVex.Tests
 				Track (phone, "OLE HANSEN");
 				Assert.Contains ("image ic_location_one\n", phone.Screen);
 				Assert.Contains ("image ic_location_two\n", phone.Screen);
-				Assert.Contains ("pin ic_location_one at 58.12,26.41", phone.Send ("wait 1"));
+				phone.WaitFor ("pin ic_location_one at 58.12,26.41");
 				server.PostPosition (5005, 58.13, 26.42);
-				Assert.Contains ("pin ic_location_one at 58.13,26.42", phone.Send ("wait 6"));
+				phone.WaitFor ("pin ic_location_one at 58.13,26.42");
 				phone.Tap ("button (LIGA OZOLA)");
 				Assert.Contains ("map centre 58.13,26.42", phone.Screen);
 				phone.Tap ("button (OLE HANSEN)");
@@ -184,7 +184,7 @@ namespace SeltaVex.Tests
 				Assert.Contains ("{\"id\":5001,\"latitude\":58.21,\"longitude\":26.43}", server.Positions ("5001"));
 				ToMap (phone);
 				Track (phone, "MARI TAMM");
-				Assert.Contains ("pin ic_location_one at 58.21,26.43", phone.Send ("wait 1"));
+				phone.WaitFor ("pin ic_location_one at 58.21,26.43");
 				phone.Send ("menu");
 				phone.Tap ("button (Stop sharing)");
 				phone.Send ("gps 58.3 26.5");
