@@ -166,6 +166,14 @@ namespace SeltaVex.Tests
 				Assert.Contains ("title: " + route, phone.Screen);
 				Assert.Contains (", markers: " + start, MapLine (phone));
 			}
+			phone.Send ("menu");
+			phone.Tap ("row: label **Events**");
+			phone.Tap ("TARTU FOREST MARATHON");
+			phone.Send ("menu");
+			phone.Tap ("row: label **Map**");
+			phone.Tap ("button (ic_add_white)");
+			phone.Tap ("button (42)");
+			Assert.Equal ((1, 5), (Markers (phone) ["map_icon_finish"], Markers (phone) ["map_icon_checkpoint"]));
 		}
 
 		// Each route is drawn with its start, finish and checkpoints and exactly the facilities whose VisibleWhen names it

@@ -119,6 +119,7 @@ namespace SeltaVex.Tests
 				LogIn (phone, "mari@example.com", "mari123");
 				Assert.StartsWith ("1 activity MainActivity", phone.Screen);
 				Assert.Contains ("label **Mari Tamm**", phone.Screen);
+				Assert.DoesNotContain ("mari123", File.ReadAllText (settings));
 			}
 			using (var phone = new PhoneSession (settings, "Android", server.Urls.First ()))
 			{

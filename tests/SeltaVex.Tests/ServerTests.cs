@@ -98,6 +98,9 @@ namespace SeltaVex.Tests
 				phone.Type ("placeholder \"Search\"", "tamm");
 				phone.Tap ("MARI TAMM");
 				Assert.Contains ("row: label **2025** | label \"SeltaVex Marathon 2025 63 km\" | image ic_trophy_blue | label **# 212** | image ic_time_blue | label **03:23:05**", phone.Screen);
+				phone.Send ("menu");
+				phone.Tap ("row: label **Participants**");
+				Assert.Contains ("row: label \"MARI TAMM\"", phone.Tap ("< back"));
 			}
 		}
 

@@ -107,6 +107,10 @@ namespace SeltaVex.Tests
 				Assert.Contains ("title: Programm", Pick (phone, "Programm"));
 				Assert.Contains ("label **PÜHAPÄEV, 16. VEEBRUAR 2020**", phone.Screen);
 				Assert.Contains ("label \"09:00 63 km start\"", phone.Screen);
+				Assert.Contains ("notice: opened link https://www.seltavex.example/et/yritused/suusamaraton/45/programm/", phone.Tap ("label **NB! Juhul"));
+				Pick (phone, "Üritused");
+				phone.Tap ("LANNOBEX");
+				Assert.Contains ("label \"12:20 10-aastased 5,1 km\"", Pick (phone, "Programm"));
 			}
 			using (var phone = StartInEnglish ())
 			{

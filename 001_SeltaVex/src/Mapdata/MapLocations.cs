@@ -13,7 +13,7 @@ namespace SeltaVex
 
         public static void Init()
         {
-            Task.Run(() => SwitchTo(global::SeltaVex.Marathon.Current));
+            SwitchTo(global::SeltaVex.Marathon.Current);
         }
 
         public static void SwitchTo(MarathonType type)

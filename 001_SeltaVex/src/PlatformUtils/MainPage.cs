@@ -127,8 +127,8 @@ namespace SeltaVex {
 						BarBackgroundColor = Colours.ActionBarColour
 					};
 				} else {
-					var currentPage = participantsPage.CurrentPage as ParticipantsPage;
-					currentPage.FetchParticipants ();
+					var rootPage = participantsPage.Navigation.NavigationStack [0] as ParticipantsPage;
+					rootPage.FetchParticipants ();
 				}
 				return participantsPage;
 			} else if (rootPageType == typeof(SponsorsPage)) {

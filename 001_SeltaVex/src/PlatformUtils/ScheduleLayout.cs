@@ -72,6 +72,7 @@ namespace SeltaVex {
 				HorizontalTextAlignment = TextAlignment.Center,
 				GestureRecognizers = { recogniser }
 			};
+			stack.Children.Add (disclaimer);
 
 			for (int i = 0; i < Schedule.Days.Count; ++i) {
 				var devider = new BoxView {

@@ -31,9 +31,7 @@ namespace SeltaVex {
 		/* Use this static method to initialize similarly as on iOS and Android. */
 		public static void Init()
 		{
-			Task.Run (() => {
-				SwitchTo (Marathon.Current);
-			});
+			SwitchTo (Marathon.Current);
 		}
 
 		public static void SwitchTo (MarathonType type)

@@ -51,7 +51,7 @@ namespace SeltaVex
 						tmpMapRoute.LongName = "42 km";
 						var mapPoint3Start = new MapPoint(new Position(58.050806, 26.502444)) { Type = MapLocationType.Start };
 						var mapPoint3Checkpoint1 = new MapPoint(new Position(58.058296, 26.425184)) { Type = MapLocationType.CheckPoint };
-						var mapPoint3Checkpoint2 = new MapPoint(new Position(58.093694, 26.413639)) { Type = MapLocationType.Finish };
+						var mapPoint3Checkpoint2 = new MapPoint(new Position(58.093694, 26.413639)) { Type = MapLocationType.CheckPoint };
 						var mapPoint3Checkpoint3 = new MapPoint(new Position(58.11499, 26.40949)) { Type = MapLocationType.CheckPoint };
 						var mapPoint3Checkpoint4 = new MapPoint(new Position(58.148546, 26.430879)) { Type = MapLocationType.CheckPoint };
 						var mapPoint3Checkpoint5 = new MapPoint(new Position(58.176667, 26.419167)) { Type = MapLocationType.CheckPoint };

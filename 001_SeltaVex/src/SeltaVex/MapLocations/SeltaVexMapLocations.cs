@@ -248,7 +248,7 @@ namespace SeltaVex
 				new Position (58.199111, 26.420056),
 				new Position (58.200444, 26.420333));
 			finishlineParking5.VisibleWhen = new List<string> {"31", "63", "relay"};
-			finishlineParking5.Children.Add (new MapPoint (new Position (58.2015, 26.413611)));
+			finishlineParking5.Children.Add (new MapPoint (new Position (58.201111, 26.417222)));
 
 			var finishlineParking2 = new MapPolygon (MapLocationType.Parking,
 				new Position (58.206111, 26.424306),

@@ -11,10 +11,7 @@ namespace SeltaVex
 
         public static void Init()
         {
-            Task.Run(() =>
-            {
-                SwitchTo(Marathon.Current);
-            });
+            SwitchTo(Marathon.Current);
         }
 
         public static void SwitchTo(MarathonType type)

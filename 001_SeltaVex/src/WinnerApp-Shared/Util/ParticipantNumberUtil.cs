@@ -7,7 +7,7 @@ namespace SeltaVex
         public static string GetParticipantNumber(object o)
         {
             string s = o?.ToString();
-            if (s.IndexOf('-') == 0)
+            if (s == null || s.IndexOf('-') == 0)
             {
                 return "";
             }

@@ -91,8 +91,9 @@ namespace SeltaVex
 
             AbsoluteLayout.SetLayoutBounds(logo, new Rectangle((width - childWidth) / 2, 0, childWidth, childHeight));
             AbsoluteLayout.SetLayoutBounds(selectLanguage, new Rectangle(0, languageButtonViewTop, width, selectLanguage.LanguageButtonHeight));
-            AbsoluteLayout.SetLayoutBounds(LoginButton, new Rectangle((width - childWidth) / 2, childHeight, childWidth, margin));
-            AbsoluteLayout.SetLayoutBounds(ContinueButton, new Rectangle(LoginButton.X, LoginButton.Bounds.Bottom + 10, LoginButton.Width, LoginButton.Height));
+            var loginBounds = new Rectangle((width - childWidth) / 2, childHeight, childWidth, margin);
+            AbsoluteLayout.SetLayoutBounds(LoginButton, loginBounds);
+            AbsoluteLayout.SetLayoutBounds(ContinueButton, new Rectangle(loginBounds.X, loginBounds.Bottom + 10, loginBounds.Width, loginBounds.Height));
 
             AbsoluteLayout.SetLayoutBounds(loader, new Rectangle((width - loaderHeight) / 2, (height - loaderHeight) / 2, loaderHeight, loaderHeight));
         }

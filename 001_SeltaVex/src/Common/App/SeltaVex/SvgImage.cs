@@ -25,14 +25,14 @@ namespace SeltaVex
             set { TintEffect.SetTintColour(this, value); }
         }
 
-        public BindableProperty SvgSourceProperty = BindableProperty.Create(
+        public static readonly BindableProperty SvgSourceProperty = BindableProperty.Create(
             propertyName: SourcePropertyName,
             returnType: typeof(string),
             declaringType: typeof(SvgImage),
             defaultValue: default(string),
             defaultBindingMode: BindingMode.OneWay);
 
-        public BindableProperty FillProperty = BindableProperty.Create(
+        public static readonly BindableProperty FillProperty = BindableProperty.Create(
             propertyName: FillPropertyName,
             returnType: typeof(bool),
             declaringType: typeof(SvgImage),

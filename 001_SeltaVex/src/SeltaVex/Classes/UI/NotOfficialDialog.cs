@@ -40,7 +40,7 @@ namespace SeltaVex
 		protected override void LayoutChildren(double x, double y, double width, double height)
 		{
 			base.LayoutChildren(x, y, width, height);
-			SetLayoutBounds(listView, Bounds);
+			SetLayoutBounds(listView, new Rectangle(0, 0, width, height));
 		}
 
 

@@ -1,5 +1,6 @@
 using Plugin.Settings;
 using Plugin.Settings.Abstractions;
+using Plugin.SecureStorage;
 using Xamarin.Forms;
 using Xamarin.Forms.Maps;
 
@@ -58,8 +59,8 @@ namespace SeltaVex
 
         public static string Password
         {
-            get { return AppSettings.GetValueOrDefault(PasswordKey, string.Empty); }
-            set { AppSettings.AddOrUpdateValue(PasswordKey, value); }
+            get { return CrossSecureStorage.Current.GetValue(PasswordKey, string.Empty); }
+            set { CrossSecureStorage.Current.SetValue(PasswordKey, value); }
         }
 
         public static string FirstName

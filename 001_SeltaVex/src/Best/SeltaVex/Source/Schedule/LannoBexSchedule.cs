@@ -223,17 +223,17 @@ namespace SeltaVex
                             new ScheduleItem
                             {
                                 Description = "10-aastased 5,1 km",
-                                StartTime = new DateTime(2019, 9, 14, 12, 25, 0),
+                                StartTime = new DateTime(2019, 9, 14, 12, 20, 0),
                             },
                             new ScheduleItem
                             {
                                 Description = "8-9-aastased 5,1 km",
-                                StartTime = new DateTime(2019, 9, 14, 12, 35, 0),
+                                StartTime = new DateTime(2019, 9, 14, 12, 30, 0),
                             },
                             new ScheduleItem
                             {
                                 Description = "Auhindade loosimine",
-                                StartTime = new DateTime(2019, 9, 14, 12, 50, 0),
+                                StartTime = new DateTime(2019, 9, 14, 12, 45, 0),
                             },
                         }
                     },

@@ -127,7 +127,7 @@ namespace SeltaVex
             }
             else
             {
-                AbsoluteLayout.SetLayoutBounds(image, Bounds);
+                AbsoluteLayout.SetLayoutBounds(image, new Rectangle(0, 0, width, height));
             }
 
             AbsoluteLayout.SetLayoutBounds(label, new Rectangle(0, 0, width, height));
