@@ -246,7 +246,7 @@ namespace Android.App
 		public void SetExact (AlarmType type, long triggerAtMillis, PendingIntent operation) => Alarms.Add (Tuple.Create (triggerAtMillis, operation));
 	}
 
-	// A dialog, open until its button is tapped (the phone shows the open ones).
+	// A dialog, open until its button is tapped or the back key cancels it (the phone shows the open ones).
 	public class AlertDialog : Java.Lang.Object
 	{
 		public static readonly List<AlertDialog> Open = new List<AlertDialog> ();
@@ -257,7 +257,13 @@ namespace Android.App
 		public string Message { get; private set; }
 		public string PositiveButton { get; private set; }
 
-		public void Dismiss () => Open.Remove (this);
+		public event EventHandler DismissEvent;
+
+		public void Dismiss ()
+		{
+			Open.Remove (this);
+			DismissEvent?.Invoke (this, EventArgs.Empty);
+		}
 
 		public void PerformPositiveClick ()
 		{

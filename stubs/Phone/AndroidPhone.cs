@@ -152,9 +152,14 @@ namespace Phone
 			return running;
 		}
 
+		// An open dialog takes the back key: it is cancelled, and the activity under it stays.
 		public override void Back ()
 		{
-			Top?.OnBackPressed ();
+			var dialog = AlertDialog.Open.LastOrDefault ();
+			if (dialog != null)
+				dialog.Dismiss ();
+			else
+				Top?.OnBackPressed ();
 		}
 
 		public override void Menu ()

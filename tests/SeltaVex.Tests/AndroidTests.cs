@@ -102,6 +102,11 @@ namespace SeltaVex.Tests
 				phone.Tap ("alert button OK");
 				Assert.StartsWith ("1 activity LoginActivity", phone.Screen);
 				Assert.DoesNotContain ("alert", phone.Screen);
+				// Closed with the back key instead, the dialog still comes back on the next failure.
+				phone.Tap ("loginButton");
+				phone.Send ("back");
+				Assert.StartsWith ("1 activity LoginActivity", phone.Screen);
+				Assert.Contains ("alert: Võrgupäring ebaõnnestus", phone.Tap ("loginButton"));
 			}
 			File.Delete (settings);
 		}

@@ -35,15 +35,25 @@ namespace SeltaVex.Droid
         public Task<GeoPosition> GetPositionAsync(CancellationToken cancelToken, bool includeHeading) => GetPositionAsync(Timeout.Infinite, cancelToken, includeHeading);
         public Task<GeoPosition> GetPositionAsync(int timeout, CancellationToken cancelToken) => GetPositionAsync(timeout, cancelToken, false);
 
-        public Task<GeoPosition> GetPositionAsync(int timeout, CancellationToken cancelToken, bool includeHeading)
+        public async Task<GeoPosition> GetPositionAsync(int timeout, CancellationToken cancelToken, bool includeHeading)
         {
             var location = manager.GetLastKnownLocation(LocationManager.GpsProvider);
             if (location == null)
             {
-                PositionError?.Invoke(this, new PositionErrorEventArgs(GeolocationError.PositionUnavailable));
-                return Task.FromResult<GeoPosition>(null);
+                // No fix yet: the next one, if it comes before the timeout or the cancellation
+                var next = new NextLocation();
+                manager.RequestLocationUpdates(LocationManager.GpsProvider, 0, 0, next);
+                await Task.WhenAny(next.Fix.Task, Task.Delay(timeout, cancelToken));
+                manager.RemoveUpdates(next);
+                cancelToken.ThrowIfCancellationRequested();
+                location = next.Fix.Task.IsCompleted ? next.Fix.Task.Result : null;
             }
-            return Task.FromResult(ToPosition(location));
+            if (location == null)
+            {
+                PositionError?.Invoke(this, new PositionErrorEventArgs(GeolocationError.PositionUnavailable));
+                return null;
+            }
+            return ToPosition(location);
         }
 
         public void StartListening(uint minTime, double minDistance) => StartListening(minTime, minDistance, false);
@@ -63,6 +73,13 @@ namespace SeltaVex.Droid
         public void OnLocationChanged(Location location)
         {
             PositionChanged?.Invoke(this, new PositionEventArgs(ToPosition(location)));
+        }
+
+        class NextLocation : Java.Lang.Object, ILocationListener
+        {
+            public readonly TaskCompletionSource<Location> Fix = new TaskCompletionSource<Location>();
+
+            public void OnLocationChanged(Location location) => Fix.TrySetResult(location);
         }
 
         static GeoPosition ToPosition(Location location)

@@ -109,7 +109,8 @@ namespace SeltaVex.Droid
                         .SetTitle(Strings.NetworkingFailedTitle)
                         .SetMessage(Strings.NetworkingFailedBody)
                         .SetPositiveButton("OK", (s, args) => showingErrorDialog = false)
-                        .Show();
+                        .Show()
+                        .DismissEvent += (s, args) => showingErrorDialog = false;
                 }
                 HideLoader();
                 return;

@@ -14,6 +14,7 @@ namespace SeltaVex.Droid.Model.Background
     {
         private static readonly int ID = 100;
         public static readonly Timer timer = new Timer();
+        System.Timers.ElapsedEventHandler wakeHandler;
 
         public static bool IsOreo => (int)Build.VERSION.SdkInt >= 26;
 
@@ -49,6 +50,14 @@ namespace SeltaVex.Droid.Model.Background
 
             // This tells Android not to restart the service if it is killed to reclaim resources.
             return StartCommandResult.NotSticky;
+        }
+
+        public override void OnDestroy()
+        {
+            // the wake timer stops with the service and lets it go; the next start command starts it again
+            timer.Stop();
+            timer.Elapsed -= wakeHandler;
+            base.OnDestroy();
         }
 
         private string CreateNotificationChannel()
@@ -94,7 +103,8 @@ namespace SeltaVex.Droid.Model.Background
 
             var service = this;
 
-            timer.Elapsed += (sender, args) =>
+            timer.Elapsed -= wakeHandler;
+            wakeHandler = (sender, args) =>
             {
                 if (AlarmManager == null) return;
 
@@ -114,6 +124,7 @@ namespace SeltaVex.Droid.Model.Background
 
                 Console.WriteLine("Running wake timer");
             };
+            timer.Elapsed += wakeHandler;
             timer.Start();
         }
 
