@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms.Maps;
-using System.Threading.Tasks;
 
 namespace SeltaVex {
 	public class DirectionsLocation

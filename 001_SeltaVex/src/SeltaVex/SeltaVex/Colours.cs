@@ -1,5 +1,3 @@
-using System.Threading.Tasks;
-
 using Xamarin.Forms;
 
 namespace SeltaVex
