@@ -11,7 +11,7 @@ namespace SeltaVex.Tests
 	// server, then the rules they rest on. The map line shows what the head's renderer put on the native map.
 	public class AndroidMapTests : IClassFixture<ServerFixture>
 	{
-		static readonly string head = Path.Combine (new DirectoryInfo (AppContext.BaseDirectory.TrimEnd (Path.DirectorySeparatorChar)).Parent.Parent.Parent.Parent.Parent.FullName, "002_SeltaVexDroid");
+		static readonly string head = Path.Combine (new DirectoryInfo (AppContext.BaseDirectory.TrimEnd (Path.DirectorySeparatorChar)).Parent.Parent.Parent.Parent.Parent.FullName, "SeltaVex.Droid");
 		const string Route6 = "lines of 2 points, 7 polygons, markers: map_icon_start at 58.052633,26.502186, map_icon_finish at 58.052597,26.502423, 7 map_icon_parking";
 		readonly ServerFixture server;
 

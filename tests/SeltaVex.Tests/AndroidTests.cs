@@ -11,7 +11,7 @@ namespace SeltaVex.Tests
 	public class AndroidTests
 	{
 		static readonly string root = new DirectoryInfo (System.AppContext.BaseDirectory.TrimEnd (Path.DirectorySeparatorChar)).Parent.Parent.Parent.Parent.Parent.FullName;
-		static readonly string head = Path.Combine (root, "002_SeltaVexDroid");
+		static readonly string head = Path.Combine (root, "SeltaVex.Droid");
 		static readonly XNamespace android = "http://schemas.android.com/apk/res/android";
 
 		// A drawer button is known by the label or image on the lines before it.
@@ -202,7 +202,7 @@ namespace SeltaVex.Tests
 				Assert.Contains ("android.permission." + permission, permissions);
 			var application = manifest.Element ("application");
 			foreach (var component in application.Elements ().Select (e => ((string)e.Attribute (android + "name")).Split ('.').Last ()))
-				Assert.Single (Directory.GetFiles (Path.Combine (head, "src"), component + ".cs", SearchOption.AllDirectories));
+				Assert.Single (Directory.GetFiles (head, component + ".cs", SearchOption.AllDirectories));
 			Assert.Contains (values, e => "@style/" + (string)e.Attribute ("name") == (string)application.Attribute (android + "theme"));
 			Assert.Contains (values, e => "@string/" + (string)e.Attribute ("name") == (string)application.Attribute (android + "label"));
 		}
