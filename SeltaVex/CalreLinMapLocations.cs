@@ -126,9 +126,9 @@ namespace SeltaVex
             MapPoint halfWayPoint6 = new MapPoint(new Position(58.176667, 26.419167)) { Type = MapLocationType.Food, VisibleWhen = new List<string> { "10", "24", "42" } };
 
             MapPoint crossCountryHalfWayPoint1 = new MapPoint(new Position(58.046278, 26.467417)) { Type = MapLocationType.Food, VisibleWhen = new List<string> { "42" } };
-            MapPoint crossCountyHalfWayPoint2 = new MapPoint(new Position(58.058306, 26.425194)) { Type = MapLocationType.Food, VisibleWhen = new List<string> { "42" } };
-            MapPoint crossCountyHalfWayPoint3 = new MapPoint(new Position(58.07925, 26.399333)) { Type = MapLocationType.Food, VisibleWhen = new List<string> { "42" } };
-            MapPoint crossCountyHalfWayPoint4 = new MapPoint(new Position(58.082667, 26.424583)) { Type = MapLocationType.Food, VisibleWhen = new List<string> { "42" } };
+            MapPoint crossCountryHalfWayPoint2 = new MapPoint(new Position(58.058306, 26.425194)) { Type = MapLocationType.Food, VisibleWhen = new List<string> { "42" } };
+            MapPoint crossCountryHalfWayPoint3 = new MapPoint(new Position(58.07925, 26.399333)) { Type = MapLocationType.Food, VisibleWhen = new List<string> { "42" } };
+            MapPoint crossCountryHalfWayPoint4 = new MapPoint(new Position(58.082667, 26.424583)) { Type = MapLocationType.Food, VisibleWhen = new List<string> { "42" } };
 
             MapPoint tenKmHalfWayPoint = new MapPoint(new Position(58.194, 26.433528)) { Type = MapLocationType.Food, VisibleWhen = new List<string> { "10" } };
 
@@ -139,9 +139,9 @@ namespace SeltaVex
             List.Add(halfWayPoint5);
             List.Add(halfWayPoint6);
             List.Add(crossCountryHalfWayPoint1);
-            List.Add(crossCountyHalfWayPoint2);
-            List.Add(crossCountyHalfWayPoint3);
-            List.Add(crossCountyHalfWayPoint4);
+            List.Add(crossCountryHalfWayPoint2);
+            List.Add(crossCountryHalfWayPoint3);
+            List.Add(crossCountryHalfWayPoint4);
             List.Add(tenKmHalfWayPoint);
         }
 

@@ -120,11 +120,11 @@ namespace SeltaVex
 
 		private static Distance DecodeDistance(JObject json)
 		{
-			var decodedEvent = new Distance();
-			decodedEvent.Id = (int?)json["id"] ?? 0;
-			decodedEvent.Name = (string)json["name"];
-			decodedEvent.StartTime = (DateTime)json["startTime"];
-			return decodedEvent;
+			var decodedDistance = new Distance();
+			decodedDistance.Id = (int?)json["id"] ?? 0;
+			decodedDistance.Name = (string)json["name"];
+			decodedDistance.StartTime = (DateTime)json["startTime"];
+			return decodedDistance;
 		}
 
 		public static List<Participant> DecodeParticipants(JToken json, string DistanceName)
@@ -152,7 +152,7 @@ namespace SeltaVex
 
 		private static Participant DecodeParticipant(JObject json)
 		{
-			var decodedPaticipant = new Participant
+			var decodedParticipant = new Participant
 			{
 				ParticipantId = (int?) json["id"] ?? 0,
 				PersonId = (int?) json["personId"] ?? 0,
@@ -164,17 +164,17 @@ namespace SeltaVex
 
 			try
 			{
-				if (decodedPaticipant.PersonId == SettingsManager.PersonId)
+				if (decodedParticipant.PersonId == SettingsManager.PersonId)
 				{
-					SettingsManager.ParticipantId = decodedPaticipant.ParticipantId;
-					SettingsManager.ContestantNumber = decodedPaticipant.Number;
+					SettingsManager.ParticipantId = decodedParticipant.ParticipantId;
+					SettingsManager.ContestantNumber = decodedParticipant.Number;
 				}
 			}
 			catch (Exception)
 			{
 			}
 
-			return decodedPaticipant;
+			return decodedParticipant;
 		}
 
 		public static Result DecodeResult(JToken json)
@@ -196,8 +196,8 @@ namespace SeltaVex
 		{
 			var list = new List<Position>();
 			var assembly = typeof(Codec).GetTypeInfo().Assembly;
-			var x = XElement.Load(assembly.GetManifestResourceStream("SeltaVex.GpsFiles." + fileName));
-			foreach (XNode node in x.Nodes())
+			var gpx = XElement.Load(assembly.GetManifestResourceStream("SeltaVex.GpsFiles." + fileName));
+			foreach (XNode node in gpx.Nodes())
 			{
 				if (node.ToString().StartsWith("<trk") && node is XElement)
 				{

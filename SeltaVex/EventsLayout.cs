@@ -11,7 +11,7 @@ namespace SeltaVex
 
         public EventsLayout()
         {
-            var template = new DataTemplate(typeof(EventCellTest));
+            var template = new DataTemplate(typeof(SmallEventCell));
 
             listView = new ListView(ListViewCachingStrategy.RecycleElement);
             listView.SeparatorVisibility = SeparatorVisibility.None;

@@ -351,7 +351,7 @@ namespace SeltaVex
                 ShouldTint = true,
                 Type = MapLocationType.BikeStorage
             };
-            MapSymbol pedestrianRedSignal = new MapSymbol
+            MapSymbol subaru = new MapSymbol
             {
                 Title = "Subaru",
                 SvgSource = "map_icon_subaru",
@@ -398,7 +398,7 @@ namespace SeltaVex
             List.Add(trashEnd);
             List.Add(viewingSpot);
             List.Add(bikeStorage);
-            List.Add(pedestrianRedSignal);
+            List.Add(subaru);
             List.Add(unknown);
 
             Update();

@@ -75,14 +75,14 @@ namespace SeltaVex {
 			stack.Children.Add (disclaimer);
 
 			for (int i = 0; i < Schedule.Days.Count; ++i) {
-				var devider = new BoxView {
+				var divider = new BoxView {
 					HeightRequest = 1,
 					BackgroundColor = Colours.ActionBarColour
 				};
 				if (i > 0) {
-					devider.Margin = new Thickness (0, 10, 0, 0);
+					divider.Margin = new Thickness (0, 10, 0, 0);
 				}
-				stack.Children.Add (devider);
+				stack.Children.Add (divider);
 				var dayLabel = new ScheduleDayLabel (Schedule.Days [i]) {
 					HorizontalOptions = LayoutOptions.FillAndExpand
 				};
@@ -91,11 +91,11 @@ namespace SeltaVex {
 				foreach (var scheduleEvent in Schedule.Days [i].Events) {
 
 					if (stack.Children [stack.Children.Count - 1].GetType () != typeof(ScheduleDayLabel)) {
-						devider = new BoxView {
+						divider = new BoxView {
 							HeightRequest = 10,
 							BackgroundColor = Color.White
 						};
-						stack.Children.Add (devider);
+						stack.Children.Add (divider);
 					}
 
 					if (!String.IsNullOrEmpty (scheduleEvent.Title)) {

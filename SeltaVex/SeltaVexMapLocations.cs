@@ -332,7 +332,7 @@ namespace SeltaVex
 				new Position (58.200472, 26.420194));
 			finishlinePathToSkiStorage.Type = MapLocationType.FootPath;
 			finishlinePathToSkiStorage.VisibleWhen = new List<string> { "31", "63", "relay", "OT", "AR" };
-			var finishlinePathToFinsih = new MapPolyline (
+			var finishlinePathToFinish = new MapPolyline (
 				new Position (58.207694, 26.417972),
 				new Position (58.207111, 26.423472),
 				new Position (58.20625, 26.422528),
@@ -342,8 +342,8 @@ namespace SeltaVex
 				new Position (58.20375, 26.415861),
 				new Position (58.203028, 26.414444),
 				new Position (58.203194, 26.413611));
-			finishlinePathToFinsih.Type = MapLocationType.FootPath;
-			finishlinePathToFinsih.VisibleWhen = new List<string> { "31", "63", "relay", "OT", "AR" };
+			finishlinePathToFinish.Type = MapLocationType.FootPath;
+			finishlinePathToFinish.VisibleWhen = new List<string> { "31", "63", "relay", "OT", "AR" };
 			var finishlinePathBetweenCoffeparkers = new MapPolyline (
 				new Position (58.20375, 26.415861),
 				new Position (58.202583, 26.416444),
@@ -392,7 +392,7 @@ namespace SeltaVex
 			List.Add (finishlineWashingStation1);
 			List.Add (finishlineWashingStation2);
 			List.Add (finishlinePathToSkiStorage);
-			List.Add (finishlinePathToFinsih);
+			List.Add (finishlinePathToFinish);
 			List.Add (finishlinePathBetweenCoffeparkers);
 			List.Add (finishlinePathFromSkiStorage);
 			List.Add (finishlinePathBetweenSkiStorageAndLuggage);

@@ -76,13 +76,13 @@ namespace SeltaVex.Droid.Model.Background
             return channelID;
         }
 
-        private Notification CreateNotification(string title, string description, string id)
+        private Notification CreateNotification(string title, string description, string channelId)
         {
             Intent intent = new Intent(ApplicationContext, typeof(MainActivity));
             intent.AddFlags(ActivityFlags.ClearTop | ActivityFlags.SingleTop);
             PendingIntent pendingIntent = PendingIntent.GetActivity(this, 1000, intent, PendingIntentFlags.UpdateCurrent);
 
-            var builder = new NotificationCompat.Builder(this, id);
+            var builder = new NotificationCompat.Builder(this, channelId);
 
             builder.SetContentTitle(title);
             builder.SetContentText(description);

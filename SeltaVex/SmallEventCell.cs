@@ -2,11 +2,11 @@ using Xamarin.Forms;
 
 namespace SeltaVex
 {
-    public class EventCellTest : ViewCell
+    public class SmallEventCell : ViewCell
     {
         readonly LayoutContainer container;
 
-        public EventCellTest ()
+        public SmallEventCell ()
         {
             View = container = new LayoutContainer ();
         }
