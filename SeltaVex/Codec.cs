@@ -37,14 +37,12 @@ namespace SeltaVex
 
 		public static JObject EncodeParticipant(Participant participant)
 		{
-			JObject json = new JObject
+			return new JObject
 			{
 				["id"] = participant.ParticipantId,
 				["latitude"] = participant.Latitude,
 				["longitude"] = participant.Longitude
 			};
-			return json;
-
 		}
 
 		public static LoginResponse DecodeLoginResponse(JToken json)
@@ -96,8 +94,7 @@ namespace SeltaVex
 			var ds = new DistancesResponse();
 			ds.Name = (string)json["name"];
 			ds.MasterEventName = (string)json["masterEventName"];
-			string eventType = (string)json["type"];
-			switch (eventType)
+			switch ((string)json["type"])
 			{
 				case "RELAYRACE":
 					ds.EventType = EventType.RelayRace;
@@ -222,8 +219,7 @@ namespace SeltaVex
 								}
 								if (Math.Abs(lat - double.MinValue) > double.Epsilon && Math.Abs(lon - double.MinValue) > double.Epsilon)
 								{
-									var item = new Position(lat, lon);
-									list.Add(item);
+									list.Add(new Position(lat, lon));
 								}
 							}
 						}

@@ -9,7 +9,7 @@ namespace SeltaVex
 
 		public string LogoSource
 		{
-			get { return "SeltaVex.Images.Events.lannobex_logo.png"; ; }
+			get { return "SeltaVex.Images.Events.lannobex_logo.png"; }
 		}
 
 		public string FooterSourceEst

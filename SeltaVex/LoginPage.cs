@@ -94,8 +94,7 @@ namespace SeltaVex
 				await NetworkingUtils.GetAllParticipants (null);
 			}
 
-			var main = ((App)Application.Current);
-			main.SwitchToMainPage ();
+			((App)Application.Current).SwitchToMainPage ();
 			contentView.HideLoader ();
 		}
 

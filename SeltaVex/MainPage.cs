@@ -19,8 +19,7 @@ namespace SeltaVex {
 			masterPage.ListView.ItemSelected += OnItemSelected;
 			Master = masterPage;
 
-			var page = GenerateNavPage (typeof(MapPage));
-			Detail = page;
+			Detail = GenerateNavPage (typeof(MapPage));
 		}
 
 		protected override void OnAppearing ()

@@ -97,8 +97,7 @@ namespace SeltaVex
 			Participants.Changed -= ParticipantsListChanged;
 			for (int i = 0; i < TrackedParticipants.Count; i++)
 			{
-				var tracked = TrackedParticipants [i];
-				tracked.PositionChanged -= OnPositionChanged;
+				TrackedParticipants [i].PositionChanged -= OnPositionChanged;
 			}
 			contentView.Map.MapPositionChanged -= SaveVisibleRegion;
 			StopTrackingParticipants ();

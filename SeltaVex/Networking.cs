@@ -47,7 +47,6 @@ namespace SeltaVex
 		public static async Task<List<Participant>> GetLocationsByIds(List<int> ids)
 		{
 			var participantPositions = new List<Participant>();
-			string jsonObject = string.Empty;
 
 			if (ids.Count == 0)
 				return participantPositions;

@@ -66,23 +66,17 @@ namespace SeltaVex
 
 		private static async Task<EventsResponse> DoEventsRequest (ContentPage page)
 		{
-			var response = await Networking.GetEvents ();
-
-			return response;
+			return await Networking.GetEvents ();
 		}
 
 		private static async Task<DistancesResponse> DoDistancesRequest (ContentPage page, Event e)
 		{
-			var response = await Networking.GetDistances (e);
-
-			return response;
+			return await Networking.GetDistances (e);
 		}
 
 		private static async Task<ParticipantsResponse> DoParticipantsRequest (ContentPage page, Distance distance)
 		{
-			var response = await Networking.GetParticipants (distance);
-
-			return response;
+			return await Networking.GetParticipants (distance);
 		}
 	}
 }

@@ -22,18 +22,14 @@ namespace SeltaVex
 				status = results [Permission.Location];
 			}
 
-			var granted = status == PermissionStatus.Granted;
-
-			return granted;
+			return status == PermissionStatus.Granted;
 		}
 
 		public static async Task<bool> IsLocationPermissionGranted ()
 		{
 			var status = await CrossPermissions.Current.CheckPermissionStatusAsync (Permission.Location);
 
-			var granted = status == PermissionStatus.Granted;
-
-			return granted;
+			return status == PermissionStatus.Granted;
 		}
 	}
 }

@@ -45,8 +45,7 @@ namespace Phone
 			SeltaVex.Sizes.CalculatedRaw.ScreenWidth = Screen.Width;
 			SeltaVex.Sizes.CalculatedRaw.StatusBarHeight = 20;
 			SeltaVex.Sizes.CalculatedRaw.ActionBarHeight = 44;
-			var app = new SeltaVex.App (new Geolocator ());
-			app.SendStart ();
+			new SeltaVex.App (new Geolocator ()).SendStart ();
 		}
 
 		protected void Settle ()

@@ -47,8 +47,7 @@ namespace Plugin.Settings
 			static void Save (JObject values)
 			{
 				var path = Path;
-				var folder = System.IO.Path.GetDirectoryName (System.IO.Path.GetFullPath (path));
-				Directory.CreateDirectory (folder);
+				Directory.CreateDirectory (System.IO.Path.GetDirectoryName (System.IO.Path.GetFullPath (path)));
 				File.WriteAllText (path, values.ToString (Formatting.Indented));
 			}
 

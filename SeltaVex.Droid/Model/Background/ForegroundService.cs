@@ -98,8 +98,7 @@ namespace SeltaVex.Droid.Model.Background
 
         private void CreateWakeTimer()
         {
-            var timerMs = 9 * 60 * 1000; // 9 minutes
-            timer.Interval = timerMs;
+            timer.Interval = 9 * 60 * 1000; // 9 minutes
 
             var service = this;
 
