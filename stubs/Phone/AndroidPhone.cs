@@ -47,7 +47,7 @@ namespace Phone
 		{
 			SystemServer.Current = this;
 			var sharedMap = Screen.MapDescriber;
-			Screen.TapHandler = button => RendererOf (button) is IVisualElementRenderer renderer ? () => Touch (renderer.View, button) : (Action)button.SendClicked;
+			Screen.TapHandler = button => RendererOf (button) is IVisualElementRenderer renderer ? () => Touch (renderer.View, button) : button.SendClicked;
 			Screen.MapDescriber = map => RendererOf (map)?.View is MapView view ? DescribeMap (view.Map, Top.Resources) : sharedMap (map);
 			var locations = (LocationManager)system.GetSystemService (Context.LocationService);
 			Geolocator.Moved += position => locations.SetTestProviderLocation (LocationManager.GpsProvider, new Location (LocationManager.GpsProvider) {

@@ -67,7 +67,7 @@ namespace SeltaVex.Droid.Model.Background
             NotificationChannel channel = new NotificationChannel(
                 channelID, channelName, NotificationImportance.High)
             {
-                LightColor = (int)Color.Blue,
+                LightColor = Color.Blue,
                 LockscreenVisibility = NotificationVisibility.Public,
                 Description = "KeepAlive service for background location"
             };
