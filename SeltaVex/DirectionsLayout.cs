@@ -19,7 +19,7 @@ namespace SeltaVex
 			listView = new ListView(ListViewCachingStrategy.RecycleElement)
 			{
 				SeparatorVisibility = SeparatorVisibility.None,
-				RowHeight = 48,
+				RowHeight = Sizes.Dp.ListCellHeight,
 				Margin = new Thickness(0),
 				ItemTemplate = cellTemplate,
 				ItemsSource = Directions.List

@@ -9,14 +9,14 @@ namespace SeltaVex {
 
 		public DirectionsPage ()
 		{
-			if (Device.RuntimePlatform != "iOS") {
+			if (Device.RuntimePlatform != Device.iOS) {
 				Content = contentView = new DirectionsLayout ();
 			}
 		}
 
 		protected override void OnAppearing ()
 		{
-			if (Device.RuntimePlatform != "iOS") {
+			if (Device.RuntimePlatform != Device.iOS) {
 				base.OnAppearing ();
 				UpdateStrings ();
 
@@ -29,7 +29,7 @@ namespace SeltaVex {
 
 		protected override void OnDisappearing ()
 		{
-			if (Device.RuntimePlatform != "iOS") {
+			if (Device.RuntimePlatform != Device.iOS) {
 				base.OnDisappearing ();
 
 				Language.LanguageChanged -= OnLanguageChanged;
@@ -39,14 +39,14 @@ namespace SeltaVex {
 
 		void OnLanguageChanged ()
 		{
-			if (Device.RuntimePlatform != "iOS") {
+			if (Device.RuntimePlatform != Device.iOS) {
 				UpdateStrings ();
 			}
 		}
 
 		void UpdateStrings ()
 		{
-			if (Device.RuntimePlatform != "iOS") {
+			if (Device.RuntimePlatform != Device.iOS) {
 				Directions.UpdateLanguage ();
 				contentView.UpdateList ();
 			}
@@ -54,7 +54,7 @@ namespace SeltaVex {
 
 		void GetDirectionsSelected (object sender, SelectedItemChangedEventArgs e)
 		{
-			if (Device.RuntimePlatform != "iOS") {
+			if (Device.RuntimePlatform != Device.iOS) {
 				var position = (e.SelectedItem as DirectionsLocation).Location;
 				NavigationHelper.Navigate (position.Latitude, position.Longitude);
 			}

@@ -49,7 +49,7 @@ namespace SeltaVex {
 						//request closing app
 						bool overlaysClosed = (currentPage as MapPage).HideOverlays ();
 						if (!overlaysClosed) {
-							MessagingCenter.Send (new LoginMessage (), "Close");
+							MessagingCenter.Send (new LoginMessage (), LoginMessage.Close);
 						}
 					} else if (currentPage.GetType () == typeof(ParticipantPage)) {
 						return base.OnBackButtonPressed ();
@@ -79,10 +79,10 @@ namespace SeltaVex {
 				//delay in milliseconds
 				var delay = 0;
 				switch (Device.RuntimePlatform) {
-				case "iOS":
+				case Device.iOS:
 					delay = 100;
 					break;
-				case "Android":
+				case Device.Android:
 					delay = 300;
 					break;
 				}

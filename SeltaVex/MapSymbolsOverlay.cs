@@ -44,7 +44,7 @@ namespace SeltaVex
 
 				this.listView.SeparatorVisibility = SeparatorVisibility.None;
 				this.listView.BackgroundColor = Color.Transparent;
-				this.listView.RowHeight = 48;
+				this.listView.RowHeight = Sizes.Dp.ListCellHeight;
 
 				this.listView.ItemTemplate = template;
 				this.listView.ItemsSource = MapSymbols.FilteredList;

@@ -24,7 +24,7 @@ namespace SeltaVex {
 			Title = " ";
 			BackgroundColor = Color.Transparent;
 
-			if (Device.RuntimePlatform == "iOS") {
+			if (Device.RuntimePlatform == Device.iOS) {
 				Icon = "ic_menu.png";
 			}
 
@@ -127,12 +127,12 @@ namespace SeltaVex {
 
 		void Login (object sender, EventArgs e)
 		{
-			MessagingCenter.Send (new LocationMessage (), "Stop");
-			if (Device.RuntimePlatform == "Android") {
+			MessagingCenter.Send (new LocationMessage (), LocationMessage.StopCommand);
+			if (Device.RuntimePlatform == Device.Android) {
 				if (SettingsManager.LoggedIn) {
-					MessagingCenter.Send (new LoginMessage (), "Logout");
+					MessagingCenter.Send (new LoginMessage (), LoginMessage.Logout);
 				} else {
-					MessagingCenter.Send (new LoginMessage (), "Login");
+					MessagingCenter.Send (new LoginMessage (), LoginMessage.Login);
 				}
 			} else {
 				(Application.Current as App).SwitchToLandingPage ();
@@ -145,7 +145,7 @@ namespace SeltaVex {
 			await LocationUtils.SetupLocator (this);
 
 			if (LocationUtils.EnabledByUser) {
-				MessagingCenter.Send (new LocationMessage (), "Stop");
+				MessagingCenter.Send (new LocationMessage (), LocationMessage.StopCommand);
 				userInfo.Update ();
 			} else {
 				if (SettingsManager.ParticipantId == 0) {
@@ -156,7 +156,7 @@ namespace SeltaVex {
 				if (SettingsManager.ParticipantId == 0) {
 					await DisplayAlert (Strings.NotParticipatingTitle, Strings.NotParticipatingBody, "OK");
 				} else {
-					MessagingCenter.Send (new LocationMessage (), "Start");
+					MessagingCenter.Send (new LocationMessage (), LocationMessage.StartCommand);
 					userInfo.Update ();
 				}
 			}

@@ -40,7 +40,7 @@ namespace SeltaVex
             searchBar.TextChanged += FilterList;
 
             listView = new ListView(ListViewCachingStrategy.RecycleElement);
-            listView.RowHeight = 70;
+            listView.RowHeight = Sizes.Dp.ParticipantListHeight;
             listView.Margin = new Thickness(10, 0, 10, 0);
             listView.ItemTemplate = cell;
             listView.ItemSelected += OnItemSelected;

@@ -72,7 +72,7 @@ namespace SeltaVex
 			int index = 0;
 			foreach (View child in Children)
 			{
-				AbsoluteLayout.SetLayoutBounds(child, new Rectangle(0, index * 50 + (index + 1) * 1, width, 50));
+				AbsoluteLayout.SetLayoutBounds(child, new Rectangle(0, index * Sizes.Dp.TrackChildrenHeight + (index + 1) * Sizes.Dp.TrackChildrenPadding, width, Sizes.Dp.TrackChildrenHeight));
 				index += 1;
 			}
 		}

@@ -41,8 +41,8 @@ namespace Phone
 
 		public Task<GeoPosition> GetPositionAsync (int timeout) => GetPositionAsync (timeout, CancellationToken.None, false);
 		public Task<GeoPosition> GetPositionAsync (int timeout, bool includeHeading) => GetPositionAsync (timeout, CancellationToken.None, includeHeading);
-		public Task<GeoPosition> GetPositionAsync (CancellationToken cancelToken) => GetPositionAsync (-1, cancelToken, false);
-		public Task<GeoPosition> GetPositionAsync (CancellationToken cancelToken, bool includeHeading) => GetPositionAsync (-1, cancelToken, includeHeading);
+		public Task<GeoPosition> GetPositionAsync (CancellationToken cancelToken) => GetPositionAsync (Timeout.Infinite, cancelToken, false);
+		public Task<GeoPosition> GetPositionAsync (CancellationToken cancelToken, bool includeHeading) => GetPositionAsync (Timeout.Infinite, cancelToken, includeHeading);
 		public Task<GeoPosition> GetPositionAsync (int timeout, CancellationToken cancelToken) => GetPositionAsync (timeout, cancelToken, false);
 
 		public Task<GeoPosition> GetPositionAsync (int timeout, CancellationToken cancelToken, bool includeHeading)
