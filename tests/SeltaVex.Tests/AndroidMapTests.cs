@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SeltaVex.Tests
 {
-	// The Android head's map, directions and social-media jobs, each run from the phone's Android start against the race
+	// The Android head's map, directions and social-media features, each run from the phone's Android start against the race
 	// server, then the rules they rest on. The map line shows what the head's renderer put on the native map.
 	public class AndroidMapTests : IClassFixture<ServerFixture>
 	{

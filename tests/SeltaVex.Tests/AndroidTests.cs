@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SeltaVex.Tests
 {
-	// The Android head's jobs, each run from the phone's Android start (no option), then the rules they rest on.
+	// The Android head's features, each run from the phone's Android start (no option), then the rules they rest on.
 	public class AndroidTests
 	{
 		static readonly string root = new DirectoryInfo (System.AppContext.BaseDirectory.TrimEnd (Path.DirectorySeparatorChar)).Parent.Parent.Parent.Parent.Parent.FullName;

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace SeltaVex.Tests
 {
-	// The rules the jobs rest on, through the shared app's own classes in this process, against the race server.
+	// The rules the app's features rest on, through the shared app's own classes in this process, against the race server.
 	public class RuleTests : IClassFixture<ServerFixture>
 	{
 		static readonly string settingsFile = PhoneSession.NewSettingsFile ();

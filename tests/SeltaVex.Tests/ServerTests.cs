@@ -2,7 +2,7 @@ using Xunit;
 
 namespace SeltaVex.Tests
 {
-	// The jobs that need the servers, run from the start (--platform iOS) against the race server replacement.
+	// The features that need the servers, run from the start (--platform iOS) against the race server replacement.
 	public class ServerTests : IClassFixture<ServerFixture>
 	{
 		readonly ServerFixture server;

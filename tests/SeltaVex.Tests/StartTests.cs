@@ -3,7 +3,7 @@ using Xunit;
 
 namespace SeltaVex.Tests
 {
-	// The jobs that need no server, run from the start as a user runs them (--platform iOS).
+	// The features that need no server, run from the start as a user runs them (--platform iOS).
 	public class StartTests
 	{
 		static PhoneSession Start (string settings = null) => new PhoneSession (settings ?? PhoneSession.NewSettingsFile (), "iOS");
