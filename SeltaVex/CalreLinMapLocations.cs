@@ -109,10 +109,10 @@ namespace SeltaVex
 
         void AddElvaStartPoints()
         {
-            MapPoint input = new MapPoint(new Position(58.206167, 26.424167)) { Type = MapLocationType.StartNumbers };
+            MapPoint startNumbers = new MapPoint(new Position(58.206167, 26.424167)) { Type = MapLocationType.StartNumbers };
             MapPoint toilet = new MapPoint(new Position(58.206306, 26.424028)) { Type = MapLocationType.Toilet };
 
-            List.Add(input);
+            List.Add(startNumbers);
             List.Add(toilet);
         }
 
@@ -224,7 +224,7 @@ namespace SeltaVex
                 new Position(58.201111, 26.417222)
             }) { Type = MapLocationType.FootPath };
 
-            MapPoint mountainBikeStorage = new MapPoint(new Position(58.201889, 26.414278)) { Type = MapLocationType.Subaru };
+            MapPoint subaruTent = new MapPoint(new Position(58.201889, 26.414278)) { Type = MapLocationType.Subaru };
 
             List.Add(parking1);
             List.Add(parking2);
@@ -253,7 +253,7 @@ namespace SeltaVex
             List.Add(footPath);
             List.Add(runnersFootPath);
             List.Add(runnersFootPath2);
-            List.Add(mountainBikeStorage);
+            List.Add(subaruTent);
         }
     }
 }
